@@ -1,6 +1,7 @@
 using System;
 using System.Data.SQLite;
 using System.IO;
+using WatchLoadBinding;
 
 internal class DoserateData : IDisposable
 {
@@ -337,6 +338,23 @@ internal class DoserateData : IDisposable
             int rowid = (int)db.LastInsertRowId;
 
             return rowid;
+        }
+    }
+
+    /// <summary>
+    /// Sets the Remark of the row of that gateway and detector recorded on date at time
+    /// ("HH:mm:ss", as the query grid shows it). True when a row changed.
+    /// </summary>
+    public bool UpdateNote(int GateWayID, int DetectorID, DateTime date, string time, string NewNote)
+    {
+        using (SQLiteCommand command = new SQLiteCommand(m_realdb.GetDB()))
+        {
+            command.CommandText = "UPDATE RealData SET Remark = @Remark WHERE GateWayID = @GateWayID AND DetectorID = @DetectorID AND RecordTime = @RecordTime;";
+            command.Parameters.AddWithValue("@Remark", NewNote);
+            command.Parameters.AddWithValue("@GateWayID", GateWayID);
+            command.Parameters.AddWithValue("@DetectorID", DetectorID);
+            command.Parameters.AddWithValue("@RecordTime", date.ToString("yyyy-MM-dd") + " " + time);
+            return command.ExecuteNonQuery() > 0;
         }
     }
 

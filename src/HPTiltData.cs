@@ -738,6 +738,28 @@ public partial class ReadDataItem
 		return RTCTime;
 	}
 
+	/// <summary>
+	/// Decodes the three RTC registers byte by byte: year (2000 + value) and month from the first,
+	/// day and hour from the second, minute and second from the third. Each field is kept in the
+	/// item; fields that make no valid date give the DateTime minimum, which LoadCaculateData flags.
+	/// </summary>
+	public static DateTime GetRTCTimeNew(ReadDataItem item, Int32 IntValue1, Int32 IntValue2, Int32 IntValue3)
+	{
+		item.m_RTCTimeYear = 2000 + ((IntValue1 >> 8) & 0xFF);
+		item.m_RTCTimeMonth = IntValue1 & 0xFF;
+		item.m_RTCTimeDay = (IntValue2 >> 8) & 0xFF;
+		item.m_RTCTimeHour = IntValue2 & 0xFF;
+		item.m_RTCTimeMinute = (IntValue3 >> 8) & 0xFF;
+		item.m_RTCTimeSecond = IntValue3 & 0xFF;
+		if (item.m_RTCTimeMonth < 1 || item.m_RTCTimeMonth > 12 || item.m_RTCTimeDay < 1
+			|| item.m_RTCTimeDay > DateTime.DaysInMonth(item.m_RTCTimeYear, item.m_RTCTimeMonth)
+			|| item.m_RTCTimeHour > 23 || item.m_RTCTimeMinute > 59 || item.m_RTCTimeSecond > 59)
+		{
+			return DateTime.MinValue;
+		}
+		return new DateTime(item.m_RTCTimeYear, item.m_RTCTimeMonth, item.m_RTCTimeDay, item.m_RTCTimeHour, item.m_RTCTimeMinute, item.m_RTCTimeSecond);
+	}
+
 	public static byte[] QueryLaserData()
 	{
 		byte i;

@@ -14,6 +14,7 @@ using Microsoft.VisualC;
 using AxiPlotLibrary;
 using System.Runtime.ExceptionServices;
 using System.ComponentModel;
+using WatchLoadBinding;
 
 namespace DrabeZo
 {
