@@ -82,6 +82,51 @@ partial class Galralix_Ftp : IDisposable
     }
 
     /// <summary>
+    /// 检查FTP服务器是否应答：在 m_Ftp_Address:m_Ftp_Port 上建立TCP连接（3秒超时），
+    /// 并读到服务器的欢迎应答（220）才算通。结果存入 m_IsFtpPingOK。
+    /// 只 ping 主机不够：主机在但FTP服务没开时也必须判为不通。
+    /// </summary>
+    public bool PingFtp()
+    {
+        m_IsFtpPingOK = false;
+
+        if (m_Ftp_Address == null || m_Ftp_Address.Trim() == "")
+        {
+            return false;
+        }
+
+        System.Net.Sockets.TcpClient TempClient = new System.Net.Sockets.TcpClient();
+        try
+        {
+            IAsyncResult TempResult = TempClient.BeginConnect(m_Ftp_Address.Trim(), m_Ftp_Port, null, null);
+            if (!TempResult.AsyncWaitHandle.WaitOne(3000) || !TempClient.Connected)
+            {
+                return false;
+            }
+            TempClient.EndConnect(TempResult);
+
+            //读服务器的欢迎应答，例如 "220 ready"
+            TempClient.ReceiveTimeout = 3000;
+            StreamReader TempReader = new StreamReader(TempClient.GetStream());
+            string TempLine = TempReader.ReadLine();
+            if (TempLine != null && TempLine.StartsWith("220"))
+            {
+                m_IsFtpPingOK = true;
+            }
+        }
+        catch (Exception)
+        {
+            m_IsFtpPingOK = false;
+        }
+        finally
+        {
+            TempClient.Close();
+        }
+
+        return m_IsFtpPingOK;
+    }
+
+    /// <summary>
     /// Returns one raw LIST line per entry, in the server's own format. On any failure it returns
     /// an empty or partial list and sets ErrorMSg.
     /// </summary>
@@ -120,7 +165,7 @@ partial class Galralix_Ftp : IDisposable
         }
         else
         { 
-            uri = new Uri("ftp://" + m_Ftp_Address + ":" + m_Ftp_Port + "\\" + PathName);
+            uri = new Uri("ftp://" + m_Ftp_Address + ":" + m_Ftp_Port + "/" + PathName);
         }
 
          try
@@ -398,6 +443,79 @@ partial class Galralix_Ftp : IDisposable
 
             return false;
         }
+    }
+
+    /// <summary>
+    /// 确保服务器上 path 的每一级目录都存在（"\" 或 "/" 分隔，例如 DrabeZo\2026\12\DataBase）。
+    /// 每一级先用 GetFilesList 在上一级里查找，没有的用 CreatDirectory 创建。
+    /// 某一级查不到或建不了时返回 false 并设置 ErrorMSg；m_IsServerCanConnect 由这两个方法设置。
+    /// </summary>
+    public bool DirectoryExistAndCreat(string path, ref string ErrorMSg)
+    {
+        ErrorMSg = "";
+
+        if (!m_IsFtpPingOK)
+        {
+            //网络不通，直接返回
+            if (!PingFtp())
+            {
+                ErrorMSg = "Bad Network Or Server Error~!";
+                return false;
+            }
+        }
+
+        if (path == null)
+        {
+            path = "";
+        }
+
+        string[] Levels = path.Split(new char[] { '\\', '/' }, StringSplitOptions.RemoveEmptyEntries);
+        string ParentPath = "";
+
+        for (int iCount = 0; iCount < Levels.Length; iCount++)
+        {
+            string TempErrorMSg = "";
+            //列出上一级目录的内容
+            List<string> ListNames = GetFilesList(ParentPath, ref TempErrorMSg);
+            if (TempErrorMSg != "")
+            {
+                ErrorMSg = TempErrorMSg;
+                return false;
+            }
+
+            bool IsExist = false;
+            foreach (string TempName in ListNames)
+            {
+                //有的服务器返回带路径的名字，只比较最后一段
+                string ShortName = TempName.Trim().TrimEnd('/');
+                int Index = ShortName.LastIndexOf('/');
+                if (Index >= 0)
+                {
+                    ShortName = ShortName.Substring(Index + 1);
+                }
+                if (ShortName == Levels[iCount])
+                {
+                    IsExist = true;
+                    break;
+                }
+            }
+
+            string CurrentPath = (ParentPath == "") ? Levels[iCount] : ParentPath + "/" + Levels[iCount];
+
+            if (!IsExist)
+            {
+                //不存在则创建
+                if (!CreatDirectory(CurrentPath, ref TempErrorMSg))
+                {
+                    ErrorMSg = TempErrorMSg;
+                    return false;
+                }
+            }
+
+            ParentPath = CurrentPath;
+        }
+
+        return true;
     }
 
     public Boolean DownLoadFromFtp(string FileFullName, string DestinationPath, ref string ErrorMSg)

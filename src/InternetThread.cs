@@ -691,6 +691,117 @@ public partial class InternetThread : IDisposable
 
     #endregion
 
+    #region 读取线程
+    /// <summary>
+    ///     读取线程: one round over the detectors each time the read interval timer has fired,
+    ///     until DisConnect clears StartComFlag.
+    /// </summary>
+    private void InternetWrite()
+    {
+        StartComFlag = true;
+        while (StartComFlag)
+        {
+            // The first round (again after SetFirstReadInterval) waits for the start read time.
+            if (m_IsFirstData)
+            {
+                m_IsFirstData = false;
+                m_IsPreRead = false;
+                m_TimerReadInterval.Change((int)m_FirstReadIntervalMilSecond, System.Threading.Timeout.Infinite);
+            }
+            if (!m_IsPreRead)
+            {
+                Thread.Sleep(20);
+                continue;
+            }
+            m_IsPreRead = false;
+
+            bool IsLinkClosed = false;
+            for (m_CurrentDetectorID = m_DetectorStartID; StartComFlag && !IsLinkClosed && m_CurrentDetectorID < m_DetectorStartID + m_DetectorCount; m_CurrentDetectorID++)
+            {
+                while (IsSendingParamCMD && StartComFlag)
+                {
+                    Thread.Sleep(20);
+                }
+                if (!StartComFlag)
+                {
+                    break;
+                }
+                IsLinkClosed = ReadDetector(m_CurrentDetectorID) == Result.ISCLOSED;
+            }
+
+            // A dropped link waits for MainFrame to disconnect, with no further rounds.
+            if (StartComFlag && !IsLinkClosed)
+            {
+                m_TimerReadInterval.Change(m_ReadIntervalMilSecond, System.Threading.Timeout.Infinite);
+                PringErrorMSG(string.Format("m_ReadIntervalMilSecond = {0} ms", m_ReadIntervalMilSecond), false);
+            }
+        }
+    }
+
+    /// <summary>
+    ///     读取一个探测器 (its 17 registers from address 0), with the watchdog armed meanwhile
+    /// </summary>
+    private Result ReadDetector(int DetectorID)
+    {
+        short[] Registers = new short[17];
+        m_TimerDelay.Change(m_TimerDelayMilSeconds, System.Threading.Timeout.Infinite);
+        Result ResultParam = wsmbtControl1.ReadHoldingRegisters((byte)DetectorID, 0, 17, Registers);
+        m_TimerDelay.Change(System.Threading.Timeout.Infinite, m_TimerDelayMilSeconds);
+
+        int DetectorIDIndex = DetectorID - 1;
+        DetectorStatusItem StatusItem = m_ListDetectorStatusItem[DetectorIDIndex];
+        if (ResultParam == Result.SUCCESS)
+        {
+            ReadDataItem item = ReadDataItem.UpdateDataForSensor(Registers);
+            item.m_GateWayID = m_GateWayID;
+            item.m_DetectorID = DetectorID;
+            StatusItem.ResetAll();
+            CacheDetectorStatus(m_GateWayID, DetectorIDIndex, 0);
+            m_Owner.BeginInvoke(((MainFrame)m_Owner).Thread_SerialPort_DataReceive, new object[] { item });
+            return ResultParam;
+        }
+
+        if (ResultParam == Result.SLAVE_DEVICE_BUSY)
+        {
+            StatusItem.BusyCount_Add();
+        }
+        else if (ResultParam == Result.RESPONSE_ERROR)
+        {
+            StatusItem.NoneDataCount_Add();
+        }
+        else
+        {
+            StatusItem.OfflineCount_Add();
+        }
+        CacheDetectorStatus(m_GateWayID, DetectorIDIndex, StatusItem.GetDetectorStatusType());
+        // A read cut short by DisConnect is no error.
+        if (StartComFlag)
+        {
+            PringErrorMSG(wsmbtControl1.GetLastErrorString(), true);
+        }
+        return ResultParam;
+    }
+
+    /// <summary>
+    ///     向主窗体打印信息
+    /// </summary>
+    private void PringErrorMSG(string ErrorMSG, bool IsErrorMSG)
+    {
+        if (m_Owner.IsHandleCreated)
+        {
+            m_Owner.BeginInvoke(((MainFrame)m_Owner).Thread_Error_Print, new object[] { ErrorMSG, IsErrorMSG });
+        }
+    }
+
+    /// <summary>
+    ///     探测器状态改变
+    /// </summary>
+    private void DetectorStateChange(int GateWayID, int DetectorIDIndex, int m_DetectorStatusType)
+    {
+        m_Owner.BeginInvoke(((MainFrame)m_Owner).Thread_Detector_StateChange, new object[] { GateWayID, DetectorIDIndex, m_DetectorStatusType });
+    }
+    #endregion
+
     #region 测试方法
 
     /// <summary>

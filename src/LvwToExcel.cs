@@ -123,6 +123,67 @@ public partial class LvwToExcel
     }
     #endregion
 
+    #region 导出excel文件
+
+    // 导出excel文件：第1行为列头，其后每行为一个item（item文本及其子项）
+    private void ToExcel(ListView lvwShow, string strExcelName)
+    {
+        try
+        {
+            // 创建excel应用程序对象、工作簿及第一个工作表
+            m_ExcelApp = new Microsoft.Office.Interop.Excel.Application();
+            m_ExcleBooks = m_ExcelApp.Workbooks;
+            m_ExcleBook = m_ExcleBooks.Add(System.Reflection.Missing.Value);
+            m_ExcelSheet = (_Worksheet)m_ExcleBook.Worksheets[1];
+
+            // 写入数据列头（单元格从1开始）
+            for (int colIndex = 0; colIndex < lvwShow.Columns.Count; colIndex++)
+            {
+                m_ExcelSheet.Cells[1, colIndex + 1] = lvwShow.Columns[colIndex].Text;
+            }
+
+            // 进度条按行推进；列表为空时只写列头
+            int Nodecount = lvwShow.Items.Count;
+            m_ProgressBar.Minimum = 0;
+            m_ProgressBar.Maximum = Nodecount;
+            m_ProgressBar.Value = 0;
+
+            for (int i = 0; i < Nodecount; i++)
+            {
+                // 第1列为item文本，子项从索引1开始
+                ListViewItem item = lvwShow.Items[i];
+                m_ExcelSheet.Cells[i + 2, 1] = item.Text;
+                for (int j = 1; j < item.SubItems.Count; j++)
+                {
+                    m_ExcelSheet.Cells[i + 2, j + 1] = item.SubItems[j].Text;
+                }
+                m_ProgressBar.Value = i + 1;
+            }
+
+            // 保存为xls文件并关闭工作簿
+            object missingType = System.Reflection.Missing.Value;
+            m_ExcleBook.SaveAs(strExcelName,
+                                XlFileFormat.xlExcel8, missingType, missingType, missingType, missingType,
+                                XlSaveAsAccessMode.xlNoChange,
+                                missingType, missingType, missingType, missingType, missingType);
+            m_ExcleBook.Close(false, missingType, missingType);
+        }
+        catch (Exception)
+        {
+            // 任何异常都记为错误，由调用的对话框显示
+            m_ErrorFlag = 1;
+        }
+        finally
+        {
+            if (m_ExcleBooks != null)
+                m_ExcleBooks.Close();
+            if (m_ExcelApp != null)
+                m_ExcelApp.Quit();
+        }
+    }
+
+    #endregion
+
     #region 导出csv文件
 
     // 导出csv文件

@@ -258,6 +258,104 @@ public partial class SerialThread : IDisposable
         }
     }
 
+    //Reading thread: one round over the detectors each time the read interval timer has fired,
+    //until Stop, SerialPortClose or SerialPortCloseOnly set m_StopFlag.
+    private void SerialPortWrite()
+    {
+        this.m_StopFlag = false;
+        while (!this.m_StopFlag)
+        {
+            // The first round (again after SetFirstReadInterval) waits for the start read time.
+            if (this.m_IsFirstData)
+            {
+                this.m_IsFirstData = false;
+                this.m_IsPreRead = false;
+                this.m_TimerReadInterval.Change((int)this.m_FirstReadIntervalMilSecond, -1);
+            }
+            if (!this.m_IsPreRead)
+            {
+                System.Threading.Thread.Sleep(20);
+                continue;
+            }
+            this.m_IsPreRead = false;
+
+            for (this.m_CurrentDetectorID = this.m_DetectorStartID; !this.m_StopFlag && this.m_CurrentDetectorID < this.m_DetectorStartID + this.m_DetectorCount; this.m_CurrentDetectorID++)
+            {
+                while (this.IsSendingParamCMD && !this.m_StopFlag)
+                {
+                    System.Threading.Thread.Sleep(20);
+                }
+                if (this.m_StopFlag)
+                {
+                    break;
+                }
+                ReadDetector(this.m_CurrentDetectorID);
+            }
+
+            if (!this.m_StopFlag)
+            {
+                this.m_TimerReadInterval.Change(this.m_ReadIntervalMilSecond, -1);
+                PringErrorMSG(string.Format("m_ReadIntervalMilSecond = {0} ms", this.m_ReadIntervalMilSecond), false);
+            }
+        }
+    }
+
+    //Reads one detector's 17 registers from address 0, with the watchdog armed meanwhile:
+    private void ReadDetector(int DetectorID)
+    {
+        short[] Registers = new short[17];
+        this.m_TimerDelay.Change(this.m_TimerDelayMilSeconds, -1);
+        WSMBS.Result result = this.wsmbsControl1.ReadHoldingRegisters((byte)DetectorID, 0, 17, Registers);
+        this.m_TimerDelay.Change(-1, this.m_TimerDelayMilSeconds);
+
+        int DetectorIDIndex = DetectorID - 1;
+        DetectorStatusItem StatusItem = this.m_ListDetectorStatusItem[DetectorIDIndex];
+        if (result == WSMBS.Result.OK)
+        {
+            ReadDataItem item = ReadDataItem.UpdateDataForSensor(Registers);
+            item.m_GateWayID = this.m_GateWayID;
+            item.m_DetectorID = DetectorID;
+            StatusItem.ResetAll();
+            CacheDetectorStatus(this.m_GateWayID, DetectorIDIndex, 0);
+            this.m_Owner.BeginInvoke(((MainFrame)this.m_Owner).Thread_SerialPort_DataReceive, new object[] { item });
+            return;
+        }
+
+        if (result == WSMBS.Result.SLAVE_DEVICE_BUSY)
+        {
+            StatusItem.BusyCount_Add();
+        }
+        else if (result == WSMBS.Result.RESPONSE_ERROR || result == WSMBS.Result.CRC)
+        {
+            StatusItem.NoneDataCount_Add();
+        }
+        else
+        {
+            StatusItem.OfflineCount_Add();
+        }
+        CacheDetectorStatus(this.m_GateWayID, DetectorIDIndex, StatusItem.GetDetectorStatusType());
+        // A read cut short by Stop is no error.
+        if (!this.m_StopFlag)
+        {
+            PringErrorMSG(this.wsmbsControl1.GetLastErrorString(), true);
+        }
+    }
+
+    //Prints a message on the main window:
+    private void PringErrorMSG(string ErrorMSG, bool IsErrorMSG)
+    {
+        if (this.m_Owner.IsHandleCreated)
+        {
+            this.m_Owner.BeginInvoke(((MainFrame)this.m_Owner).Thread_Error_Print, new object[] { ErrorMSG, IsErrorMSG });
+        }
+    }
+
+    //Detector status changed:
+    private void DetectorStateChange(int GateWayID, int DetectorIDIndex, int m_DetectorStatusType)
+    {
+        this.m_Owner.BeginInvoke(((MainFrame)this.m_Owner).Thread_Detector_StateChange, new object[] { GateWayID, DetectorIDIndex, m_DetectorStatusType });
+    }
+
     //Detector Status:
     public void CacheDetectorStatus(int GateWayID, int DetectorIDIndex, int m_DetectorStatusType)
     {

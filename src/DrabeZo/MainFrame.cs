@@ -18,6 +18,23 @@ using WatchLoadBinding;
 
 namespace DrabeZo
 {
+    // 线程向主窗体报告的事件 (each with its handler's signature)
+    public delegate void Event_SerialPort_DataReceive(ReadDataItem DataItem);
+    public delegate void Event_SerialPort_ComError(string ErrorStr, int GateWayID);
+    public delegate void Event_Error_Print(string ErrorMSG, bool IsErrorMSG);
+    public delegate void Event_Server_StateChange(string MsgStr, int GateWayID);
+    public delegate void Event_ModifyNoteFromSQL(int GateWayID, int DetectorID, DateTime date, string time, string NewNote);
+    public delegate void Event_Detector_StateChange(int GateWayID, int DetectorIDIndex, int m_DetectorStatusType);
+    public delegate void Event_Test_Print(int TestValue);
+    public delegate void Event_MotorPower_State(bool MotorPowerState);
+    public delegate void Event_ManulControl_StartMotor(int MotorSteps, int MotorDirection, bool DirectionChanged);
+    public delegate void Event_ManulControl_MotorDirectionSwitch(int MotorDirection);
+    public delegate void Event_Modify_FixValue(int FixValue, int Direction);
+    public delegate void Event_Set_FixValue(int Adress, int FixValue);
+    public delegate void Event_Set_DataTable_Test(DataTable DataTableParam);
+    public delegate void Event_FileUploadResult_DB(List<int> ListUploadResult_DB);
+    public delegate void Event_FileUploadResult_CSV(List<int> ListUploadResult_CSV);
+
     public partial class MainFrame : Form
     {
         private System.Windows.Forms.MenuStrip menuStrip1;
@@ -312,7 +329,7 @@ namespace DrabeZo
             Timer_AutoUpload.Tick += new System.EventHandler(OnTimer_AutoUpload);
             TimerStartReconnect.Tick += new System.EventHandler(OnTimer_StartReconnect);
             TimerReconnect.Tick += new System.EventHandler(OnTimer_Reconnect);
-            Thread_Set_DataTable_Test = new Event_Set_DataTable_Test(OnEvent_Set_DataTable_Test);
+            Thread_Set_DataTable_Test = new Event_Set_DataTable_Test(OnEvent_Set_DataTable_Test_Old);
             Thread_FileUploadResult_DB = new Event_FileUploadResult_DB(OnEvent_FileUploadResult_DB);
             Thread_FileUploadResult_CSV = new Event_FileUploadResult_CSV(OnEvent_FileUploadResult_CSV);
             Timer_ResetUpLoadStatus.Tick += new System.EventHandler(OnTimer_ResetUpLoadStatus);
@@ -395,7 +412,7 @@ namespace DrabeZo
             switch (m_LanguageType)
             {
                 case LanguageType.English:
-                    dataGridView1.Columns[0].Width = 0;
+                    dataGridView1.Columns[0].Width = dataGridView1.Columns[0].MinimumWidth;
                     dataGridView1.Columns[0].Visible = false;
 
                     dataGridView1.Columns[1].Width = 66;
@@ -410,7 +427,7 @@ namespace DrabeZo
                     dataGridView1.Columns[10].Width = 100;
                     break;
                 case LanguageType.Chinese_Simple:
-                    dataGridView1.Columns[0].Width = 0;
+                    dataGridView1.Columns[0].Width = dataGridView1.Columns[0].MinimumWidth;
                     dataGridView1.Columns[0].Visible = false;
 
                     dataGridView1.Columns[1].Width = 60;
@@ -486,7 +503,7 @@ namespace DrabeZo
             switch (m_LanguageType)
             {
                 case LanguageType.English:
-                    dataGridView1.Columns[0].Width = 0;
+                    dataGridView1.Columns[0].Width = dataGridView1.Columns[0].MinimumWidth;
 
                     dataGridView1.Columns[1].Width = 66;
                     dataGridView1.Columns[2].Width = 66;
@@ -513,7 +530,7 @@ namespace DrabeZo
                     Grid1.Columns[10].Width = 100;
                     break;
                 case LanguageType.Chinese_Simple:
-                    dataGridView1.Columns[0].Width = 0;
+                    dataGridView1.Columns[0].Width = dataGridView1.Columns[0].MinimumWidth;
 
                     dataGridView1.Columns[1].Width = 66;
                     dataGridView1.Columns[2].Width = 60;
@@ -1771,6 +1788,120 @@ namespace DrabeZo
             BeginInvoke(Thread_Set_DataTable_Test, TempObject);
         }
 
+        /// <summary>
+        /// 在工作线程 m_ThreadObject_Convert 上运行：读出本月数据文件的 RealData，每个探测器写一个
+        /// "<DetectorID>-Readings-<yyyy-MM>.csv" 到数据文件旁的 Temp\CSV，文件全名加入 m_ListFileFullName_CSV。
+        /// DetectorID 为 0 时转换全部探测器。不弹消息框（工作线程）；出错时清空文件列表。
+        /// </summary>
+        private System.Data.DataTable ConvertSqliteToCSV(int DetectorID)
+        {
+            System.Data.DataTable TempDataTable = new System.Data.DataTable();
+            try
+            {
+                FileInfo TempTask = new FileInfo(m_DoserateData.GetFileFullName());
+                if (!TempTask.Exists)
+                {
+                    return TempDataTable;
+                }
+                string CSVDir = TempTask.Directory.FullName + "\\Temp\\CSV";
+                if (Directory.Exists(CSVDir) == false)
+                {
+                    Directory.CreateDirectory(CSVDir);
+                }
+
+                using (SQLiteConnection TempConnection = new SQLiteConnection("Data Source =" + TempTask.FullName))
+                {
+                    TempConnection.Open();
+                    using (SQLiteCommand TempCommand = new SQLiteCommand(TempConnection))
+                    {
+                        TempCommand.CommandText = "SELECT * FROM RealData";
+                        if (DetectorID != 0)
+                        {
+                            TempCommand.CommandText += " WHERE DetectorID = @DetectorID";
+                            TempCommand.Parameters.AddWithValue("@DetectorID", DetectorID);
+                        }
+                        TempCommand.CommandText += " ORDER BY ID";
+                        using (SQLiteDataAdapter TempAdapter = new SQLiteDataAdapter(TempCommand))
+                        {
+                            TempAdapter.Fill(TempDataTable);
+                        }
+                    }
+                }
+
+                //按探测器分组，每个探测器一个文件，月份取数据文件名（yyyy-MM）
+                string MonthStr = Path.GetFileNameWithoutExtension(TempTask.Name);
+                Dictionary<string, StreamWriter> DictWriter = new Dictionary<string, StreamWriter>();
+                try
+                {
+                    foreach (DataRow TempRow in TempDataTable.Rows)
+                    {
+                        string IDStr = CSVField(TempRow["DetectorID"]);
+                        StreamWriter TempWriter;
+                        if (!DictWriter.TryGetValue(IDStr, out TempWriter))
+                        {
+                            string FileFullName = CSVDir + "\\" + IDStr + "-Readings-" + MonthStr + ".csv";
+                            TempWriter = new StreamWriter(FileFullName, false, System.Text.Encoding.UTF8);
+                            TempWriter.NewLine = "\r\n";
+                            DictWriter.Add(IDStr, TempWriter);
+                            m_ListFileFullName_CSV.Add(FileFullName);
+
+                            //表头
+                            List<string> ListHead = new List<string>();
+                            foreach (DataColumn TempColumn in TempDataTable.Columns)
+                            {
+                                ListHead.Add(CSVField(TempColumn.ColumnName));
+                            }
+                            TempWriter.WriteLine(string.Join(",", ListHead));
+                        }
+
+                        List<string> ListField = new List<string>();
+                        foreach (DataColumn TempColumn in TempDataTable.Columns)
+                        {
+                            ListField.Add(CSVField(TempRow[TempColumn]));
+                        }
+                        TempWriter.WriteLine(string.Join(",", ListField));
+                    }
+                }
+                finally
+                {
+                    foreach (StreamWriter TempWriter in DictWriter.Values)
+                    {
+                        TempWriter.Close();
+                    }
+                }
+            }
+            catch (Exception)
+            {
+                //转换失败：不上传不完整的文件
+                m_ListFileFullName_CSV.Clear();
+            }
+            return TempDataTable;
+        }
+
+        //CSV字段：时间按 yyyy-MM-dd HH:mm:ss，数字不受区域设置影响；含逗号、引号或换行时加引号
+        private static string CSVField(object Value)
+        {
+            string TempStr;
+            if (Value == null || Value is DBNull)
+            {
+                TempStr = "";
+            }
+            else if (Value is DateTime)
+            {
+                TempStr = ((DateTime)Value).ToString("yyyy-MM-dd HH:mm:ss");
+            }
+            else
+            {
+                TempStr = Convert.ToString(Value, System.Globalization.CultureInfo.InvariantCulture);
+            }
+
+            if (TempStr.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) >= 0)
+            {
+                TempStr = "\"" + TempStr.Replace("\"", "\"\"") + "\"";
+            }
+            return TempStr;
+        }
+
         private void OnEvent_Set_DataTable_Test(System.Data.DataTable DataTableParam)
         {
             string temStr = "";
@@ -2740,6 +2871,349 @@ m_ListFileFullName_CSV.Add(TempPath +  "TestFile - 5.rar");
             this.ResumeLayout(false);
             this.PerformLayout();
 
+        }
+
+        /// <summary>
+        /// 初始化线程对象: log, settings database, language, data file, caches and the two
+        /// communication threads.
+        /// </summary>
+        private void DoInitThreadObject()
+        {
+            string AppDir = System.Windows.Forms.Application.StartupPath;
+
+            //日志文件
+            if (!Directory.Exists(AppDir + "\\Log"))
+            {
+                Directory.CreateDirectory(AppDir + "\\Log");
+            }
+            m_StreamWriter_Log = new StreamWriter(AppDir + "\\Log\\" + DateTime.Now.ToString("yyyy-MM-dd") + ".txt", true);
+            m_StreamWriter_Log.AutoFlush = true;
+
+            //系统设置数据库
+            m_dbSetting = new Database(DataSource.SQLite);
+            m_dbSetting.Open(AppDir, "Setting.db");
+            m_Setting = new Setting(m_dbSetting);
+            m_Setting.LoadFromDb();
+
+            //语言
+            m_LanguageType = (LanguageType)m_Setting.GetLanguageIndex();
+            m_SystemLanguage = new SystemLanguage(m_LanguageType);
+            MenuBtnSimpleChinese.Checked = m_LanguageType == LanguageType.SimpleChinese;
+            MenuBtnEnglish.Checked = m_LanguageType == LanguageType.English;
+
+            m_Com_Type = m_Setting.GetComType();
+            m_ReadInterval = m_Setting.GetReadInterval();
+            m_NodeCount = m_Setting.GetNodeCount();
+            m_TotalNodeCount = m_Setting.GetTotalNodeCount();
+            m_CacheDataCount = m_Setting.GetCacheDataCount();
+            m_TestModeEnabled = m_Setting.GetTestModeEnabled() == 1;
+            m_ReadIntervalTestMode = m_Setting.GetReadIntervalTestMode();
+            m_StartReadTimeStr = m_Setting.GetStartReadTime();
+            m_StartReadTime = DateTime.Parse(DateTime.Now.ToString("yyyy-MM-dd") + " " + m_StartReadTimeStr);
+
+            m_Ftp_Address = m_Setting.GetFtpAddress();
+            m_Ftp_Port = m_Setting.GetFtpPort();
+            m_UserName_Ftp = m_Setting.GetUserName_Ftp();
+            m_Password_Ftp = m_Setting.GetPassword_Ftp();
+            m_AutoUpLoadDataEnabled = m_Setting.GetAutoUpLoadDataEnabled() == 1;
+            m_StartUpLoadTimeStr = m_Setting.GetStartUpLoadTime();
+            m_StartUpLoadTime = DateTime.Parse(DateTime.Now.ToString("yyyy-MM-dd") + " " + m_StartUpLoadTimeStr);
+            m_UpLoadInterval = m_Setting.GetUpLoadInterval();
+            m_LastAutoUpLoadTimeStr = m_Setting.GetLastAutoUpLoadTime();
+            m_LastAutoUpLoadTime = DateTime.Parse(m_LastAutoUpLoadTimeStr);
+            m_IsFirstUpload = true;
+
+            //数据存储文件夹
+            string SaveDataDir = m_Setting.GetSaveDataDir();
+            try
+            {
+                if (!Directory.Exists(SaveDataDir))
+                {
+                    Directory.CreateDirectory(SaveDataDir);
+                }
+            }
+            catch (Exception)
+            {
+                SaveDataDir = AppDir + "\\Data";
+                Directory.CreateDirectory(SaveDataDir);
+                using (MyMessageBox MyMsgBox = new MyMessageBox())
+                {
+                    MyMsgBox.Show(m_SystemLanguage.m_OtherMSGStrLanguage.m_CreatDataSaveDirInfo + SaveDataDir, m_SystemLanguage.m_OtherMSGStrLanguage.m_Error, ButtonType.OK, m_LanguageType);
+                }
+            }
+
+            //本月数据文件
+            m_dbDoserateData = new Database(DataSource.MR040RealData);
+            m_dbDoserateData.Open(SaveDataDir, DateTime.Now.ToString("yyyy-MM") + ".db");
+            m_DoserateData = new DoserateData(m_dbDoserateData);
+            m_DoserateDataItem = new DoserateDataItem();
+
+            //缓存
+            m_ListCachedDataItemList = new List<CachedDataItemList>();
+            for (int iCount = 0; iCount < m_TotalNodeCount; iCount++)
+            {
+                CachedDataItemList TempList = new CachedDataItemList();
+                TempList.SetCacheDataCount(m_CacheDataCount);
+                m_ListCachedDataItemList.Add(TempList);
+            }
+            m_ListMaxValue = new List<float>();
+            m_ListMinValue = new List<float>();
+            m_ListFileFullName_CSV = new List<string>();
+
+            //通信线程
+            float FirstReadInterval = GetFirstReadIntervat(m_StartReadTime);
+            m_SerialThread = new SerialThread(this, m_Setting, m_Setting.GetPortNameSerialPort(), m_Setting.GetBaudRateSerialPort(), m_ReadInterval, FirstReadInterval, 1, 1, m_NodeCount, m_LanguageType);
+            m_InternetThread = new InternetThread(this, m_Setting, m_Setting.GetDeviceIP(), m_Setting.GetDevicePort(), m_ReadInterval, FirstReadInterval, 1, 1, m_NodeCount, m_LanguageType);
+
+            SetStatusLabelText(m_SystemLanguage.m_OtherMSGStrLanguage.m_ServerState_UnStart, 0);
+            SetConnectBtnEnable(true);
+            TSBtnUpLoadToFtp.Visible = !(m_Setting.GetUpLoadFileType_DB() == 0 && m_Setting.GetUpLoadFileType_CSV() == 0);
+            TSSL_LastUploadTime.Text = "Last Success Time Of Data Upload：" + m_LastAutoUpLoadTimeStr;
+            if (m_AutoUpLoadDataEnabled)
+            {
+                Timer_AutoUpload.Interval = Convert.ToInt32(GetFirstUploadIntervat(m_StartUpLoadTime) * 60 * 1000);
+                Timer_AutoUpload.Start();
+            }
+
+            SetupIploX();
+        }
+
+        /// <summary>
+        /// 退出确认
+        /// </summary>
+        private void OnFormClosing(object sender, FormClosingEventArgs e)
+        {
+            using (MyMessageBox MyMsgBox = new MyMessageBox())
+            {
+                if (MyMsgBox.Show(m_SystemLanguage.m_OtherMSGStrLanguage.m_ExitApplicationInfo, m_SystemLanguage.m_OtherMSGStrLanguage.m_ExitApplicationInfoTitle, ButtonType.OKCancel, m_LanguageType) == DialogResult.Cancel)
+                {
+                    e.Cancel = true;
+                }
+            }
+        }
+
+        /// <summary>
+        /// 语言快捷按钮之间的分隔符 "|"
+        /// </summary>
+        private void AdjustSplitterLocation()
+        {
+            int Left = menuShortCut_English.Bounds.Right;
+            int Right = menuShortCut_Chinese.Bounds.Left;
+            label_Splitter.Location = new Point(menuStrip1.Left + (Left + Right - label_Splitter.Width) / 2,
+                menuStrip1.Top + menuShortCut_English.Bounds.Top + (menuShortCut_English.Height - label_Splitter.Height) / 2);
+            label_Splitter.BringToFront();
+        }
+
+        /// <summary>
+        /// 曲线设置: angle X and angle Y of the selected detector over PlotXDataCount minutes.
+        /// </summary>
+        private void SetupIploX()
+        {
+            axiPlotX1_1.RemoveAllChannels();
+            axiPlotX1_1.get_Channel(axiPlotX1_1.AddChannel()).TitleText = m_SystemLanguage.m_MainFrameLanguage.m_DataGridView_AngleX;
+            axiPlotX1_1.get_Channel(0).Color = Color.Red;
+            axiPlotX1_1.get_Channel(axiPlotX1_1.AddChannel()).TitleText = m_SystemLanguage.m_MainFrameLanguage.m_DataGridView_AngleY;
+            axiPlotX1_1.get_Channel(1).Color = Color.Blue;
+
+            iPlotLibrary.IiPlotAxisX XAxis = axiPlotX1_1.get_XAxis(0);
+            XAxis.DateTimeFormat = true;
+            XAxis.TrackingEnabled = true;
+            XAxis.Span = m_Setting.GetPlotXDataCount() / 1440.0;
+            XAxis.Min = DateTime.Now.ToOADate() - XAxis.Span;
+
+            m_ListMaxValue.Clear();
+            m_ListMinValue.Clear();
+            ShowCachedData(m_DataGridViewRowSelectIndex);
+        }
+
+        /// <summary>
+        /// 选中探测器的缓存数据显示到Grid1和曲线
+        /// </summary>
+        private void ShowCachedData(int RowIndex)
+        {
+            if (RowIndex < 0 || RowIndex >= m_ListCachedDataItemList.Count)
+            {
+                return;
+            }
+            Grid1.BeginUpdate();
+            Grid1.Items.Clear();
+            axiPlotX1_1.get_Channel(0).Clear();
+            axiPlotX1_1.get_Channel(1).Clear();
+            foreach (CachedDataItem TempItem in m_ListCachedDataItemList[RowIndex].m_CachedDataItemList)
+            {
+                AddCachedDataToView(TempItem);
+            }
+            Grid1.EndUpdate();
+        }
+
+        private void AddCachedDataToView(CachedDataItem TempItem)
+        {
+            string[] Texts = GetDataTexts(TempItem);
+            Texts[0] = string.Format("{0}", Grid1.Items.Count + 1);
+            Grid1.Items.Add(new ListViewItem(Texts));
+            Grid1.EnsureVisible(Grid1.Items.Count - 1);
+
+            double Time = TempItem.m_DateTime.ToOADate();
+            axiPlotX1_1.get_Channel(0).AddXY(Time, TempItem.m_AngleX_Float);
+            axiPlotX1_1.get_Channel(1).AddXY(Time, TempItem.m_AngleY_Float);
+            AdjustIplotX_Y(Math.Max(TempItem.m_AngleX_Float, TempItem.m_AngleY_Float), Math.Min(TempItem.m_AngleX_Float, TempItem.m_AngleY_Float));
+        }
+
+        /// <summary>
+        /// 一条读数的显示文本: ID, date, time, gateway, detector, angle X, angle Y, temperature,
+        /// battery voltage, RTC time (its raw fields where it is not a valid date), sample interval.
+        /// </summary>
+        private static string[] GetDataTexts(CachedDataItem TempItem)
+        {
+            string RTCText = TempItem.m_IsRTCFormatError
+                ? string.Format("{0}-{1}-{2} {3}:{4}:{5}", TempItem.m_RTCTimeYear, TempItem.m_RTCTimeMonth, TempItem.m_RTCTimeDay, TempItem.m_RTCTimeHour, TempItem.m_RTCTimeMinute, TempItem.m_RTCTimeSecond)
+                : TempItem.m_RTCTime.ToString("yyyy-MM-dd HH:mm:ss");
+            return new string[] {
+                string.Format("{0}", TempItem.m_DetectorID),
+                TempItem.m_DateTime.ToString("yyyy-MM-dd"),
+                TempItem.m_DateTime.ToString("HH:mm:ss"),
+                string.Format("{0}", TempItem.m_GateWayID),
+                string.Format("{0}", TempItem.m_DetectorID),
+                string.Format("{0:0.000}", TempItem.m_AngleX_Float),
+                string.Format("{0:0.000}", TempItem.m_AngleY_Float),
+                string.Format("{0:0.000}", TempItem.m_Temperature_Float),
+                string.Format("{0:0.000}", TempItem.m_BatteryVoltage_Float),
+                RTCText,
+                string.Format("{0}", TempItem.m_SampleInterval_Int) };
+        }
+
+        /// <summary>
+        /// 到下一次读取的分钟数: the start time today, or where it has passed, the first
+        /// start + n x ReadInterval still ahead.
+        /// </summary>
+        private float GetFirstReadIntervat(DateTime StartTime)
+        {
+            return GetFirstIntervat(StartTime, m_ReadInterval);
+        }
+
+        /// <summary>
+        /// 到下一次自动上传的分钟数, the same with UpLoadInterval.
+        /// </summary>
+        private float GetFirstUploadIntervat(DateTime StartTime)
+        {
+            return GetFirstIntervat(StartTime, m_UpLoadInterval);
+        }
+
+        private static float GetFirstIntervat(DateTime StartTime, int IntervalMinutes)
+        {
+            double Minutes = (StartTime - DateTime.Now).TotalMinutes;
+            if (Minutes <= 0 && IntervalMinutes > 0)
+            {
+                Minutes += (Math.Floor(-Minutes / IntervalMinutes) + 1) * IntervalMinutes;
+            }
+            // Never zero or below: a timer interval is made from it.
+            return (float)Math.Max(Minutes, 1 / 60.0);
+        }
+
+        /// <summary>
+        /// 服务意外终止时提示用户
+        /// </summary>
+        private void Galralix_WindowFlash()
+        {
+            if (this.WindowState == FormWindowState.Minimized)
+            {
+                this.WindowState = FormWindowState.Normal;
+            }
+            this.Activate();
+        }
+
+        private void DataGridView1_RowEnter(object sender, DataGridViewCellEventArgs e)
+        {
+            m_DataGridViewRowSelectIndex = e.RowIndex;
+            m_ListMaxValue.Clear();
+            m_ListMinValue.Clear();
+            ShowCachedData(m_DataGridViewRowSelectIndex);
+        }
+
+        /// <summary>
+        /// 列出Ftp服务器根目录
+        /// </summary>
+        private void OnTSBtnFtpClick(object sender, EventArgs e)
+        {
+            string ErrorMSG = "";
+            Galralix_Ftp TempGalralix_Ftp = new Galralix_Ftp(this);
+            TempGalralix_Ftp.SetFtpAddress(m_Ftp_Address, m_Ftp_Port);
+            TempGalralix_Ftp.SetUserParam(m_UserName_Ftp, m_Password_Ftp);
+            List<string> ListFiles = TempGalralix_Ftp.GetFilesDetailList(ref ErrorMSG);
+            if (ErrorMSG != "")
+            {
+                UpDateTSSL_UploadStatus(ErrorMSG, 1);
+            }
+            else
+            {
+                UpDateTSSL_UploadStatus(string.Join("  ", ListFiles.ToArray()), 0);
+            }
+        }
+
+        /// <summary>
+        /// 收到一条读数: status, save to the month's file, its grid row, the cache and the chart.
+        /// </summary>
+        private void OnEventSerialPortDataReceive(ReadDataItem DataItem)
+        {
+            if (m_IsFirstDataReceive)
+            {
+                m_IsFirstDataReceive = false;
+                if (m_Com_Type == 0)
+                {
+                    SetStatusLabelText(string.Format(m_SystemLanguage.m_OtherMSGStrLanguage.m_ServerState_Running_SerialPort, m_Setting.GetPortNameSerialPort(), m_Setting.GetBaudRateSerialPort()), 2);
+                }
+                else
+                {
+                    SetStatusLabelText(string.Format(m_SystemLanguage.m_OtherMSGStrLanguage.m_ServerState_Running_Internet, m_Setting.GetDeviceIP(), m_Setting.GetDevicePort()), 2);
+                }
+            }
+
+            m_DoserateDataItem.Reset();
+            m_DoserateDataItem.LoadData(DataItem);
+            DataSaveToSQLite(m_DoserateDataItem);
+
+            int RowIndex = DataItem.m_DetectorID - 1;
+            if (RowIndex < 0 || RowIndex >= dataGridView1.RowCount)
+            {
+                return;
+            }
+
+            CachedDataItem TempItem = new CachedDataItem();
+            TempItem.m_DetectorType = DataItem.m_DetectorType;
+            TempItem.m_DateTime = DataItem.m_Time;
+            TempItem.m_RTCTime = DataItem.m_RTCTime;
+            TempItem.m_AngleX_Float = DataItem.m_AngleX_Float;
+            TempItem.m_AngleY_Float = DataItem.m_AngleY_Float;
+            TempItem.m_Temperature_Float = DataItem.m_Temperature_Float;
+            TempItem.m_BatteryVoltage_Float = DataItem.m_BatteryVoltage_Float;
+            TempItem.m_VoltageFlag_Int = DataItem.m_VoltageFlag_Int;
+            TempItem.m_RTCTimeHigh_Int = DataItem.m_RTCTimeHigh_Int;
+            TempItem.m_RTCTimeMiddle_Int = DataItem.m_RTCTimeMiddle_Int;
+            TempItem.m_RTCTimeLow_Int = DataItem.m_RTCTimeLow_Int;
+            TempItem.m_AbsolutelyAngle_Int = DataItem.m_AbsolutelyAngle_Int;
+            TempItem.m_DeviceAdress_Int = DataItem.m_DeviceAdress_Int;
+            TempItem.m_WorkMode_Int = DataItem.m_WorkMode_Int;
+            TempItem.m_SampleInterval_Int = DataItem.m_SampleIntervalTime;
+            TempItem.m_SleepTimeOut_Int = DataItem.m_SleepTimeOutTime;
+            TempItem.m_GateWayID = DataItem.m_GateWayID;
+            TempItem.m_DetectorID = DataItem.m_DetectorID;
+            TempItem.m_IsRTCFormatError = DataItem.m_IsRTCFormatError;
+            TempItem.m_RTCTimeYear = DataItem.m_RTCTimeYear;
+            TempItem.m_RTCTimeMonth = DataItem.m_RTCTimeMonth;
+            TempItem.m_RTCTimeDay = DataItem.m_RTCTimeDay;
+            TempItem.m_RTCTimeHour = DataItem.m_RTCTimeHour;
+            TempItem.m_RTCTimeMinute = DataItem.m_RTCTimeMinute;
+            TempItem.m_RTCTimeSecond = DataItem.m_RTCTimeSecond;
+
+            string[] Texts = GetDataTexts(TempItem);
+            Texts[0] = string.Format("{0}", RowIndex + 1);
+            dataGridView1.Rows[RowIndex].SetValues(Texts);
+
+            m_ListCachedDataItemList[RowIndex].PushData(TempItem);
+            if (RowIndex == m_DataGridViewRowSelectIndex)
+            {
+                AddCachedDataToView(TempItem);
+            }
         }
 
         private void DisposeComponents()

@@ -539,6 +539,50 @@ namespace DrabeZo
             axiPlotX1_1.get_XAxis(0).ZoomToFit();
         }
 
+        /// <summary>
+        /// Two channels, angle X and angle Y, over time (OLE dates on the X axis).
+        /// </summary>
+        void SetupIploX()
+        {
+            axiPlotX1_1.RemoveAllChannels();
+            axiPlotX1_1.get_Channel(axiPlotX1_1.AddChannel()).Color = Color.Red;
+            axiPlotX1_1.get_Channel(axiPlotX1_1.AddChannel()).Color = Color.Blue;
+            axiPlotX1_1.get_XAxis(0).DateTimeFormat = true;
+            axiPlotX1_1.get_XAxis(0).TrackingEnabled = true;
+        }
+
+        /// <summary>
+        /// Charts the cached rows of the selected row's detector, then fits the axes to them.
+        /// </summary>
+        void MakeChart(int index)
+        {
+            if (index < 0 || index >= Grid1.Items.Count)
+            {
+                return;
+            }
+            int DetectorID = System.Convert.ToInt32(Grid1.Items[index].SubItems[4].Text);
+            iPlotLibrary.IiPlotChannelX ChannelX = axiPlotX1_1.get_Channel(0);
+            iPlotLibrary.IiPlotChannelX ChannelY = axiPlotX1_1.get_Channel(1);
+            ChannelX.Clear();
+            ChannelY.Clear();
+            ChannelX.TitleText = String.Format("{0} {1}", DetectorID, m_SystemLanguage.m_RecordQueryDlgLanguage.m_Grid_AngleX);
+            ChannelY.TitleText = String.Format("{0} {1}", DetectorID, m_SystemLanguage.m_RecordQueryDlgLanguage.m_Grid_AngleY);
+
+            float MaxValue = float.MinValue;
+            float MinValue = float.MaxValue;
+            foreach (CachedDataItem Item in this.m_ListCachedDataItemList[DetectorID - 1].m_CachedDataItemList)
+            {
+                ChannelX.AddXY(Item.m_DateTime.ToOADate(), Item.m_AngleX_Float);
+                ChannelY.AddXY(Item.m_DateTime.ToOADate(), Item.m_AngleY_Float);
+                MaxValue = System.Math.Max(MaxValue, System.Math.Max(Item.m_AngleX_Float, Item.m_AngleY_Float));
+                MinValue = System.Math.Min(MinValue, System.Math.Min(Item.m_AngleX_Float, Item.m_AngleY_Float));
+            }
+            if (ChannelX.Count > 0)
+            {
+                AdjustIplotX_Y(MaxValue, MinValue);
+            }
+        }
+
         private void OnbtnReportClick(object sender, System.EventArgs e)
         {
         }
