@@ -2879,7 +2879,7 @@ m_ListFileFullName_CSV.Add(TempPath +  "TestFile - 5.rar");
         /// </summary>
         private void DoInitThreadObject()
         {
-            string AppDir = System.Windows.Forms.Application.StartupPath;
+            string AppDir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
 
             //日志文件
             if (!Directory.Exists(AppDir + "\\Log"))
