@@ -111,7 +111,7 @@ namespace DrabeZo.Tests
             Process device = Process.Start(psi);
             string line; // it prints where it listens once ready
             while ((line = device.StandardOutput.ReadLine()) != null && !line.Contains("listening")) { }
-            device.BeginOutputReadLine();
+            new Thread(() => { while (device.StandardOutput.ReadLine() != null) { } }) { IsBackground = true }.Start();
             return device;
         }
 
