@@ -122,6 +122,43 @@ namespace DrabeZo.Tests
         }
 
         [Fact]
+        public void DeviceCommandsAreWrittenAndReadBack()
+        {
+            int port = TestEnv.FreePort();
+            TestEnv.PrepareSettings(s =>
+            {
+                s.SetComType(1);
+                s.SetDevicePort(port);
+                s.SetNodeCount(3);
+            });
+            Process device = TestEnv.StartDevice("--tcp " + port);
+            MainFrame frame = TestEnv.StartMainFrame();
+            try
+            {
+                TestEnv.Call(frame, "OnBtnConnectDeviceClick", null, EventArgs.Empty);
+                InternetThread thread = (InternetThread)TestEnv.Get(frame, "m_InternetThread");
+                thread.SetLaserSwitchAll(1, 0, 1);
+                thread.SetFilterClass(3);
+                thread.StartMotor(40);
+                thread.SetDirectionSwitch(1);
+                thread.ModifyFixValue(650, 1);
+                Assert.True(thread.RegisterStateCheck(1, 1));
+                Assert.True(thread.RegisterStateCheck(7, 0));
+                Assert.True(thread.RegisterStateCheck(8, 1));
+                Assert.True(thread.RegisterStateCheck(0, 3));
+                Assert.True(thread.RegisterStateCheck(16, 40));
+                Assert.True(thread.RegisterStateCheck(18, 1));
+                Assert.True(thread.RegisterStateCheck(13, 650));
+                Assert.False(thread.RegisterStateCheck(0, 4));
+            }
+            finally
+            {
+                TestEnv.Close(frame);
+                TestEnv.Stop(device);
+            }
+        }
+
+        [Fact]
         public void SerialAcquisitionShowsTheDetectorsAndStopClosesThePort()
         {
             string dir = TestEnv.NewTempDir();
@@ -132,15 +169,16 @@ namespace DrabeZo.Tests
             {
                 s.SetComType(0);
                 s.SetPortNameSerialPort(dir + "/ttyA");
+                s.SetAutoConnectEnabled(1);
                 s.SetNodeCount(3);
                 s.SetTestModeEnabled(1);
                 s.SetReadIntervalTestMode(300);
             });
             Process device = TestEnv.StartDevice("--rtu " + dir + "/ttyB");
+            // AutoConnectEnabled: the service starts with the window.
             MainFrame frame = TestEnv.StartMainFrame();
             try
             {
-                TestEnv.Call(frame, "OnBtnConnectDeviceClick", null, EventArgs.Empty);
                 DataGridView grid = Rows(frame);
                 Assert.True(TestEnv.WaitFor(() => "3.000".Equals(grid.Rows[2].Cells[5].Value)));
                 Assert.Equal("-0.500", grid.Rows[1].Cells[5].Value);
