@@ -238,12 +238,9 @@ namespace DrabeZo
             rbSerialPort.Checked = s.GetComType() == 0;
             rbInternet.Checked = !rbSerialPort.Checked;
             txtPortName.Text = s.GetPortNameSerialPort();
-            // The setting holds the rate itself (9600 by default in the database). A value of 0 to
-            // 4 is the older index form (0 = 9600 ... 4 = 115200) and is shown as that rate; any
-            // other rate not in the list is added so that it is shown unchanged.
+            // The setting holds the rate itself (9600 by default in the database); a rate not in
+            // the list is added so that it is shown unchanged.
             int BaudRate = s.GetBaudRateSerialPort();
-            if (BaudRate >= 0 && BaudRate < 5)
-                BaudRate = (int)cbBBaudRate.Items[BaudRate];
             int BaudIndex = cbBBaudRate.Items.IndexOf(BaudRate);
             if (BaudIndex < 0)
                 BaudIndex = cbBBaudRate.Items.Add(BaudRate);
