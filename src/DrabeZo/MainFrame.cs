@@ -3021,8 +3021,6 @@ m_ListFileFullName_CSV.Add(TempPath +  "TestFile - 5.rar");
             XAxis.Span = m_Setting.GetPlotXDataCount() / 1440.0;
             XAxis.Min = DateTime.Now.ToOADate() - XAxis.Span;
 
-            m_ListMaxValue.Clear();
-            m_ListMinValue.Clear();
             ShowCachedData(m_DataGridViewRowSelectIndex);
         }
 
@@ -3035,6 +3033,8 @@ m_ListFileFullName_CSV.Add(TempPath +  "TestFile - 5.rar");
             {
                 return;
             }
+            m_ListMaxValue.Clear();
+            m_ListMinValue.Clear();
             Grid1.BeginUpdate();
             Grid1.Items.Clear();
             axiPlotX1_1.get_Channel(0).Clear();
@@ -3048,9 +3048,7 @@ m_ListFileFullName_CSV.Add(TempPath +  "TestFile - 5.rar");
 
         private void AddCachedDataToView(CachedDataItem TempItem)
         {
-            string[] Texts = GetDataTexts(TempItem);
-            Texts[0] = string.Format("{0}", Grid1.Items.Count + 1);
-            Grid1.Items.Add(new ListViewItem(Texts));
+            Grid1.Items.Add(new ListViewItem(GetDataTexts(Grid1.Items.Count + 1, TempItem)));
             Grid1.EnsureVisible(Grid1.Items.Count - 1);
 
             double Time = TempItem.m_DateTime.ToOADate();
@@ -3060,16 +3058,16 @@ m_ListFileFullName_CSV.Add(TempPath +  "TestFile - 5.rar");
         }
 
         /// <summary>
-        /// 一条读数的显示文本: ID, date, time, gateway, detector, angle X, angle Y, temperature,
+        /// 一条读数的显示文本: the row number given, date, time, gateway, detector, angle X, angle Y, temperature,
         /// battery voltage, RTC time (its raw fields where it is not a valid date), sample interval.
         /// </summary>
-        private static string[] GetDataTexts(CachedDataItem TempItem)
+        private static string[] GetDataTexts(int RowNumber, CachedDataItem TempItem)
         {
             string RTCText = TempItem.m_IsRTCFormatError
                 ? string.Format("{0}-{1}-{2} {3}:{4}:{5}", TempItem.m_RTCTimeYear, TempItem.m_RTCTimeMonth, TempItem.m_RTCTimeDay, TempItem.m_RTCTimeHour, TempItem.m_RTCTimeMinute, TempItem.m_RTCTimeSecond)
                 : TempItem.m_RTCTime.ToString("yyyy-MM-dd HH:mm:ss");
             return new string[] {
-                string.Format("{0}", TempItem.m_DetectorID),
+                string.Format("{0}", RowNumber),
                 TempItem.m_DateTime.ToString("yyyy-MM-dd"),
                 TempItem.m_DateTime.ToString("HH:mm:ss"),
                 string.Format("{0}", TempItem.m_GateWayID),
@@ -3125,8 +3123,6 @@ m_ListFileFullName_CSV.Add(TempPath +  "TestFile - 5.rar");
         private void DataGridView1_RowEnter(object sender, DataGridViewCellEventArgs e)
         {
             m_DataGridViewRowSelectIndex = e.RowIndex;
-            m_ListMaxValue.Clear();
-            m_ListMinValue.Clear();
             ShowCachedData(m_DataGridViewRowSelectIndex);
         }
 
@@ -3205,9 +3201,7 @@ m_ListFileFullName_CSV.Add(TempPath +  "TestFile - 5.rar");
             TempItem.m_RTCTimeMinute = DataItem.m_RTCTimeMinute;
             TempItem.m_RTCTimeSecond = DataItem.m_RTCTimeSecond;
 
-            string[] Texts = GetDataTexts(TempItem);
-            Texts[0] = string.Format("{0}", RowIndex + 1);
-            dataGridView1.Rows[RowIndex].SetValues(Texts);
+            dataGridView1.Rows[RowIndex].SetValues(GetDataTexts(RowIndex + 1, TempItem));
 
             m_ListCachedDataItemList[RowIndex].PushData(TempItem);
             if (RowIndex == m_DataGridViewRowSelectIndex)
