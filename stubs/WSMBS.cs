@@ -4,7 +4,7 @@
 // DTR) are kept as given; a pty has none to apply.
 using System;
 using System.IO;
-using System.Runtime.InteropServices;
+using Stubs;
 
 namespace WSMBS
 {
@@ -75,13 +75,13 @@ namespace WSMBS
                     return Fail(Result.ILLEGAL_DATA_VALUE, "quantity must be 1..125 and fit the register array");
                 if (m_Port == null)
                     return Fail(Result.ISCLOSED, "the port is not open");
-                byte[] request = AddCrc(new byte[] { slave, 3, (byte)(address >> 8), (byte)address, (byte)(quantity >> 8), (byte)quantity, 0, 0 });
+                byte[] request = RtuLine.AddCrc(new byte[] { slave, 3, (byte)(address >> 8), (byte)address, (byte)(quantity >> 8), (byte)quantity, 0, 0 });
                 byte[] reply = new byte[5 + 2 * quantity];
                 try
                 {
                     // Drop late bytes of an earlier, timed-out request.
                     byte[] junk = new byte[256];
-                    while (Poll(0))
+                    while (RtuLine.Poll(m_Fd, 0))
                         if (m_Port.Read(junk, 0, junk.Length) <= 0)
                             break;
 
@@ -93,7 +93,7 @@ namespace WSMBS
                     while (got < expected)
                     {
                         int left = (int)(deadline - DateTime.UtcNow).TotalMilliseconds;
-                        if (left <= 0 || !Poll(left))
+                        if (left <= 0 || !RtuLine.Poll(m_Fd, left))
                             return Fail(Result.TIMEOUT, "no complete reply within " + ResponseTimeout + " ms");
                         int n = m_Port.Read(reply, got, expected - got);
                         if (n <= 0)
@@ -113,8 +113,7 @@ namespace WSMBS
                 }
 
                 int len = (reply[1] & 0x80) != 0 ? 5 : reply.Length;
-                ushort crc = Crc16(reply, len - 2);
-                if (reply[len - 2] != (byte)crc || reply[len - 1] != (byte)(crc >> 8))
+                if (!RtuLine.CrcOk(reply, len))
                     return Fail(Result.CRC, "CRC error in the reply");
                 if (reply[0] != slave || (reply[1] & 0x7F) != 3)
                     return Fail(Result.RESPONSE_ERROR, "reply is for another slave or function");
@@ -132,50 +131,6 @@ namespace WSMBS
         public string GetLastErrorString()
         {
             return m_LastError;
-        }
-
-        /// <summary>CRC-16/Modbus: polynomial 0xA001 (reflected), initial 0xFFFF; sent low byte first.</summary>
-        private static ushort Crc16(byte[] data, int length)
-        {
-            ushort crc = 0xFFFF;
-            for (int i = 0; i < length; i++)
-            {
-                crc ^= data[i];
-                for (int j = 0; j < 8; j++)
-                    crc = (crc & 1) != 0 ? (ushort)((crc >> 1) ^ 0xA001) : (ushort)(crc >> 1);
-            }
-            return crc;
-        }
-
-        private static byte[] AddCrc(byte[] frame)
-        {
-            ushort crc = Crc16(frame, frame.Length - 2);
-            frame[frame.Length - 2] = (byte)crc;
-            frame[frame.Length - 1] = (byte)(crc >> 8);
-            return frame;
-        }
-
-        [StructLayout(LayoutKind.Sequential)]
-        private struct PollFd
-        {
-            public int fd;
-            public short events;
-            public short revents;
-        }
-
-        [DllImport("libc", EntryPoint = "poll", SetLastError = true)]
-        private static extern int poll([In, Out] PollFd[] fds, uint nfds, int timeout);
-
-        // True when the port has bytes to read (or has hung up) within timeoutMs.
-        private bool Poll(int timeoutMs)
-        {
-            PollFd[] fds = { new PollFd { fd = m_Fd, events = 1 /* POLLIN */ } };
-            int r = poll(fds, 1, timeoutMs);
-            if (r < 0)
-                throw new IOException("poll failed, errno " + Marshal.GetLastWin32Error());
-            if (r > 0 && (fds[0].revents & 0x38) != 0 && (fds[0].revents & 1) == 0) // POLLERR|POLLHUP|POLLNVAL only
-                throw new IOException("the other end of the line is gone");
-            return r > 0;
         }
 
         private Result Exception(int code)

@@ -13,8 +13,8 @@ using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Runtime.InteropServices;
 using System.Threading;
+using Stubs;
 
 namespace DrabeZoDevice
 {
@@ -292,7 +292,7 @@ namespace DrabeZoDevice
             {
                 while (true)
                 {
-                    if (Poll(fd, buf.Count == 0 ? 1000 : GapMs))
+                    if (RtuLine.Poll(fd, buf.Count == 0 ? 1000 : GapMs))
                     {
                         int n = port.Read(chunk, 0, chunk.Length);
                         if (n <= 0)
@@ -304,7 +304,7 @@ namespace DrabeZoDevice
                         // Gap: whatever is buffered is one frame (used for functions of unknown length).
                         byte[] frame = buf.ToArray();
                         buf.Clear();
-                        if (frame.Length >= 4 && CrcOk(frame, frame.Length))
+                        if (frame.Length >= 4 && RtuLine.CrcOk(frame, frame.Length))
                             HandleRtu(port, via, frame);
                         else
                             Log(via + " dropped " + frame.Length + " byte(s): bad CRC or too short");
@@ -318,7 +318,7 @@ namespace DrabeZoDevice
                             break;
                         byte[] frame = buf.GetRange(0, expected).ToArray();
                         buf.RemoveRange(0, expected);
-                        if (CrcOk(frame, frame.Length))
+                        if (RtuLine.CrcOk(frame, frame.Length))
                             HandleRtu(port, via, frame);
                         else
                         {
@@ -359,56 +359,9 @@ namespace DrabeZoDevice
             byte[] outFrame = new byte[reply.Length + 3];
             outFrame[0] = frame[0];
             Buffer.BlockCopy(reply, 0, outFrame, 1, reply.Length);
-            ushort crc = Crc16(outFrame, outFrame.Length - 2);
-            outFrame[outFrame.Length - 2] = (byte)crc;
-            outFrame[outFrame.Length - 1] = (byte)(crc >> 8);
+            RtuLine.AddCrc(outFrame);
             port.Write(outFrame, 0, outFrame.Length);
             port.Flush();
-        }
-
-        private static bool CrcOk(byte[] frame, int length)
-        {
-            ushort crc = Crc16(frame, length - 2);
-            return frame[length - 2] == (byte)crc && frame[length - 1] == (byte)(crc >> 8);
-        }
-
-        // CRC-16/Modbus: polynomial 0xA001 (reflected), initial 0xFFFF; sent low byte first.
-        private static ushort Crc16(byte[] data, int length)
-        {
-            ushort crc = 0xFFFF;
-            for (int i = 0; i < length; i++)
-            {
-                crc ^= data[i];
-                for (int j = 0; j < 8; j++)
-                    crc = (crc & 1) != 0 ? (ushort)((crc >> 1) ^ 0xA001) : (ushort)(crc >> 1);
-            }
-            return crc;
-        }
-
-        [StructLayout(LayoutKind.Sequential)]
-        private struct PollFd
-        {
-            public int fd;
-            public short events;
-            public short revents;
-        }
-
-        [DllImport("libc", EntryPoint = "poll", SetLastError = true)]
-        private static extern int poll([In, Out] PollFd[] fds, uint nfds, int timeout);
-
-        private static bool Poll(int fd, int timeoutMs)
-        {
-            PollFd[] fds = { new PollFd { fd = fd, events = 1 /* POLLIN */ } };
-            int r = poll(fds, 1, timeoutMs);
-            if (r < 0)
-            {
-                int errno = Marshal.GetLastWin32Error();
-                if (errno == 4) return false; // EINTR
-                throw new IOException("poll failed, errno " + errno);
-            }
-            if (r > 0 && (fds[0].revents & 0x38) != 0 && (fds[0].revents & 1) == 0)
-                throw new IOException("the line hung up");
-            return r > 0;
         }
     }
 }
