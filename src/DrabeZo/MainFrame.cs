@@ -2983,6 +2983,7 @@ m_ListFileFullName_CSV.Add(TempPath +  "TestFile - 5.rar");
         /// </summary>
         private void OnFormClosing(object sender, FormClosingEventArgs e)
         {
+            if (IsAutoClosed) return;// the restart was confirmed already
             using (MyMessageBox MyMsgBox = new MyMessageBox())
             {
                 if (MyMsgBox.Show(m_SystemLanguage.m_OtherMSGStrLanguage.m_ExitApplicationInfo, m_SystemLanguage.m_OtherMSGStrLanguage.m_ExitApplicationInfoTitle, ButtonType.OKCancel, m_LanguageType) == DialogResult.Cancel)
