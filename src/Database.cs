@@ -34,8 +34,8 @@ public class Database : IDisposable
   {
     if (this.m_db != null)
     {
-      // Dispose also closes the connection if it is open. Only the current m_db is released, not
-      // connections that earlier calls to Open replaced.
+      // Dispose also closes the connection if it is open. Connections that earlier calls to Open
+      // replaced were released there.
       this.m_db.Dispose();
     }
   }
@@ -65,6 +65,9 @@ public class Database : IDisposable
   }
   public void Open(String fullpath)
   {
+    // A connection left open by an earlier Open is closed first, since CreateDB can only set the
+    // path of a closed one.
+    m_db.Close();
     if (!File.Exists(fullpath))
     {
       // For a new file, CreateDB leaves m_db open, so both branches end with an open connection.
@@ -72,8 +75,9 @@ public class Database : IDisposable
     }
     else
     {
-      // A new connection object replaces the one made in the constructor, and the earlier object
-      // is not disposed here. Any caller still holding an object from GetDB keeps the old one.
+      // A new connection object replaces the earlier one, which is disposed here. Any caller
+      // still holding an object from GetDB keeps the old, disposed one.
+      m_db.Dispose();
       m_db = new SQLiteConnection("Data Source =" + fullpath);
       m_db.Open();
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Data.SQLite;
+using System.Globalization;
 using System.IO;
 using WatchLoadBinding;
 
@@ -280,8 +281,17 @@ internal class DoserateData : IDisposable
         if (!fileName.Equals(info.Name))
         {
             DirectoryInfo dirInfo = info.Directory;
+            // The old month's rows of a held transaction are committed before its file closes, and
+            // the new month's file gets a transaction of its own.
+            if (trans != null) trans.Commit();
             m_realdb.Close();
             m_realdb.Open(dirInfo.FullName, fileName);
+            if (trans != null)
+            {
+                m_Insertdb = m_realdb.GetDB();
+                trans = m_Insertdb.BeginTransaction();
+                ItemInsertCount = 0;
+            }
         }
 
         SQLiteConnection db = m_realdb.GetDB();
@@ -309,11 +319,11 @@ internal class DoserateData : IDisposable
             str+=string.Format("{0},",item.m_DetectorID);
             str+=string.Format("{0},",item.m_DetectorType);
             // Angles, temperature and voltage are rounded to three decimals here, so 12.34567 is
-            // stored as 12.346.
-            str+=string.Format("{0:0.000},",item.m_AngleX_Float);
-            str+=string.Format("{0:0.000},",item.m_AngleY_Float);
-            str+=string.Format("{0:0.000},",item.m_Temperature_Float);
-            str+=string.Format("{0:0.000},",item.m_BatteryVoltage_Float);
+            // stored as 12.346, with a point whatever the culture.
+            str+=string.Format(CultureInfo.InvariantCulture, "{0:0.000},",item.m_AngleX_Float);
+            str+=string.Format(CultureInfo.InvariantCulture, "{0:0.000},",item.m_AngleY_Float);
+            str+=string.Format(CultureInfo.InvariantCulture, "{0:0.000},",item.m_Temperature_Float);
+            str+=string.Format(CultureInfo.InvariantCulture, "{0:0.000},",item.m_BatteryVoltage_Float);
             str+=string.Format("{0},",item.m_VoltageFlag_Int);
             str+=string.Format("{0},",item.m_AbsolutelyAngle_Int);
             str+=string.Format("{0},",item.m_DeviceAdress_Int);
@@ -336,6 +346,14 @@ internal class DoserateData : IDisposable
 
             // LastInsertRowId is a long. The value returned is narrowed to int.
             int rowid = (int)db.LastInsertRowId;
+
+            // With a held transaction, every ItemInsertCountUpBounder inserts are committed together.
+            if (trans != null && ++ItemInsertCount >= ItemInsertCountUpBounder)
+            {
+                trans.Commit();
+                trans = m_Insertdb.BeginTransaction();
+                ItemInsertCount = 0;
+            }
 
             return rowid;
         }
@@ -381,6 +399,12 @@ internal class DoserateData : IDisposable
 
 	protected virtual void  Dispose(bool Disposing)
 	{
+        // Rows inserted since the last commit of a held transaction are committed here.
+        if (Disposing && trans != null)
+        {
+            trans.Commit();
+            trans = null;
+        }
 	}
 
     public void Dispose()

@@ -39,7 +39,7 @@ partial class Galralix_Ftp : IDisposable
         m_Password_Ftp = Empty;
 
         m_IsFtpPingOK = false;
-        // -1 means no upload has started yet. The completion handler ignores this value.
+        // -1 means no upload has started yet.
         m_FileType = -1;
 
 
@@ -212,6 +212,11 @@ partial class Galralix_Ftp : IDisposable
                 // true.
                 m_IsServerCanConnect = false;
             }
+            else
+            {
+                // The listing broke off after the server answered: its connection is closed.
+                response.Close();
+            }
 
             ErrorMSg = "ListDirectoryDetails Error~!";
         }
@@ -289,6 +294,11 @@ partial class Galralix_Ftp : IDisposable
             if (response == null)
             {
                 m_IsServerCanConnect = false;
+            }
+            else
+            {
+                // The listing broke off after the server answered: its connection is closed.
+                response.Close();
             }
 
             ErrorMSg = "ListDirectoryDetails Error~!";
@@ -374,6 +384,10 @@ partial class Galralix_Ftp : IDisposable
             if (response == null)
             {
                 m_IsServerCanConnect = false;
+            }
+            else
+            {
+                response.Close();
             }
             ErrorMSg = "ListDirectory Error~!";
         }
@@ -555,7 +569,7 @@ partial class Galralix_Ftp : IDisposable
         try
         {
             // The saved copy keeps the source file's name inside DestinationPath.
-            webClient.DownloadFile(uri.ToString() + "\\" + fileInfo.FullName, DestinationPath + "\\" + fileInfo.Name);
+            webClient.DownloadFile(uri.ToString() + FileFullName, DestinationPath + "\\" + fileInfo.Name);
 
 
 
@@ -565,6 +579,10 @@ partial class Galralix_Ftp : IDisposable
         {
             ErrorMSg = ex.Message;
             return false;
+        }
+        finally
+        {
+            webClient.Dispose();
         }
     }
 
@@ -645,12 +663,12 @@ partial class Galralix_Ftp : IDisposable
         {
             //uploadasync
             webClient.UploadFileCompleted += new UploadFileCompletedEventHandler (OnUploadFileCompleted);
-            // Set just before the upload starts, because the completion handler reads this field
-            // to pick the result list.
+            // Set just before the upload starts and handed to it, so the completion handler picks
+            // the result list of this upload.
             m_FileType = 0;
             // Returns as soon as the transfer starts. True here means started, not uploaded. The
-            // outcome arrives only through OnUploadFileCompleted.
-            webClient.UploadFileAsync(uri1, fileInfo.FullName);
+            // outcome arrives only through OnUploadFileCompleted, with the file type as its token.
+            webClient.UploadFileAsync(uri1, null, fileInfo.FullName, m_FileType);
 
             return true;
         }
@@ -734,7 +752,7 @@ partial class Galralix_Ftp : IDisposable
             //uploadasync
             webClient.UploadFileCompleted += new UploadFileCompletedEventHandler(OnUploadFileCompleted);
             m_FileType = 1;
-            webClient.UploadFileAsync(uri1, fileInfo.FullName);
+            webClient.UploadFileAsync(uri1, null, fileInfo.FullName, m_FileType);
 
             return true;
         }
@@ -809,7 +827,7 @@ partial class Galralix_Ftp : IDisposable
             //uploadasync
             webClient.UploadFileCompleted += new UploadFileCompletedEventHandler(OnUploadFileCompleted);
             m_FileType = 1;
-            webClient.UploadFileAsync(uri1, fileInfo.FullName);
+            webClient.UploadFileAsync(uri1, null, fileInfo.FullName, m_FileType);
 
             return true;
         }
@@ -833,10 +851,10 @@ partial class Galralix_Ftp : IDisposable
     {
         
 
-        // The list is chosen from m_FileType as it stands when the event fires, not from the
-        // upload that raised it. That value is whatever the most recently started upload set: 0
-        // for DB, 1 for CSV. The initial -1 falls to default and is ignored.
-        switch (m_FileType)
+        // The list is chosen from the file type the upload that raised this event started with: 0
+        // for DB, 1 for CSV. Its web client is done with once it has reported.
+        ((WebClient)sender).Dispose();
+        switch ((int)e.UserState)
         {
             case 0:
 

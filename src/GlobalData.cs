@@ -114,7 +114,7 @@ public class CachedDoserateDataForAxiPlotX
         // when the bound is exceeded they are undone together by dropping the oldest sample at
         // index 0, so the buffer holds at most m_CacheCountUpBound samples.
         m_CacheCount_Data1++;
-        if (m_CacheCount_Data1 > m_CacheCountUpBound)
+        while (m_CacheCount_Data1 > m_CacheCountUpBound)
         {
             m_CacheCount_Data1--;
             m_ListCaheDoserate_FloatData1.RemoveAt(0);
@@ -137,7 +137,7 @@ public class CachedDoserateDataForAxiPlotX
      #region 2014年10月26日，多探头极大值显示格式修改
         m_ListCaheDoserate_FloatData2.Add(ArrayDoserateFloat[1]);
         m_CacheCount_Data2++;
-        if (m_CacheCount_Data2 > m_CacheCountUpBound)
+        while (m_CacheCount_Data2 > m_CacheCountUpBound)
         {
             m_CacheCount_Data2--;
             m_ListCaheDoserate_FloatData2.RemoveAt(0);
@@ -156,7 +156,7 @@ public class CachedDoserateDataForAxiPlotX
 
         m_ListCaheDoserate_FloatData3.Add(ArrayDoserateFloat[2]);
         m_CacheCount_Data3++;
-        if (m_CacheCount_Data3 > m_CacheCountUpBound)
+        while (m_CacheCount_Data3 > m_CacheCountUpBound)
         {
             m_CacheCount_Data3--;
             m_ListCaheDoserate_FloatData3.RemoveAt(0);
@@ -175,7 +175,7 @@ public class CachedDoserateDataForAxiPlotX
 
         m_ListCaheDoserate_FloatData4.Add(ArrayDoserateFloat[3]);
         m_CacheCount_Data4++;
-        if (m_CacheCount_Data4 > m_CacheCountUpBound)
+        while (m_CacheCount_Data4 > m_CacheCountUpBound)
         {
             m_CacheCount_Data4--;
             m_ListCaheDoserate_FloatData4.RemoveAt(0);
@@ -195,7 +195,7 @@ public class CachedDoserateDataForAxiPlotX
 
         m_ListCaheDoserate_FloatData5.Add(ArrayDoserateFloat[4]);
         m_CacheCount_Data5++;
-        if (m_CacheCount_Data5 > m_CacheCountUpBound)
+        while (m_CacheCount_Data5 > m_CacheCountUpBound)
         {
             m_CacheCount_Data5--;
             m_ListCaheDoserate_FloatData5.RemoveAt(0);
@@ -214,7 +214,7 @@ public class CachedDoserateDataForAxiPlotX
 
         m_ListCaheDoserate_FloatData6.Add(ArrayDoserateFloat[5]);
         m_CacheCount_Data6++;
-        if (m_CacheCount_Data6 > m_CacheCountUpBound)
+        while (m_CacheCount_Data6 > m_CacheCountUpBound)
         {
             m_CacheCount_Data6--;
             m_ListCaheDoserate_FloatData6.RemoveAt(0);
@@ -232,7 +232,7 @@ public class CachedDoserateDataForAxiPlotX
 
         m_ListCaheDoserate_FloatData7.Add(ArrayDoserateFloat[6]);
         m_CacheCount_Data7++;
-        if (m_CacheCount_Data7 > m_CacheCountUpBound)
+        while (m_CacheCount_Data7 > m_CacheCountUpBound)
         {
             m_CacheCount_Data7--;
             m_ListCaheDoserate_FloatData7.RemoveAt(0);
@@ -250,7 +250,7 @@ public class CachedDoserateDataForAxiPlotX
 
         m_ListCaheDoserate_FloatData8.Add(ArrayDoserateFloat[7]);
         m_CacheCount_Data8++;
-        if (m_CacheCount_Data8 > m_CacheCountUpBound)
+        while (m_CacheCount_Data8 > m_CacheCountUpBound)
         {
             m_CacheCount_Data8--;
             m_ListCaheDoserate_FloatData8.RemoveAt(0);
@@ -386,7 +386,7 @@ public class CachedDoserateDataForSmooth
             // the window spans the last m_CacheCountUpBound valid readings, not the last
             // m_CacheCountUpBound pushes.
             m_CacheCount_Data1++;
-            if (m_CacheCount_Data1 > m_CacheCountUpBound)
+            while (m_CacheCount_Data1 > m_CacheCountUpBound)
             {
                 m_CacheCount_Data1--;
                 m_ListCaheDoserate_FloatData1.RemoveAt(0);
@@ -410,7 +410,7 @@ public class CachedDoserateDataForSmooth
         {
             m_ListCaheDoserate_FloatData2.Add(ArrayDoserateFloat[1]);
             m_CacheCount_Data2++;
-            if (m_CacheCount_Data2 > m_CacheCountUpBound)
+            while (m_CacheCount_Data2 > m_CacheCountUpBound)
             {
                 m_CacheCount_Data2--;
                 m_ListCaheDoserate_FloatData2.RemoveAt(0);
@@ -430,7 +430,7 @@ public class CachedDoserateDataForSmooth
         {
             m_ListCaheDoserate_FloatData3.Add(ArrayDoserateFloat[2]);
             m_CacheCount_Data3++;
-            if (m_CacheCount_Data3 > m_CacheCountUpBound)
+            while (m_CacheCount_Data3 > m_CacheCountUpBound)
             {
                 m_CacheCount_Data3--;
                 m_ListCaheDoserate_FloatData3.RemoveAt(0);
@@ -449,7 +449,7 @@ public class CachedDoserateDataForSmooth
         {
             m_ListCaheDoserate_FloatData4.Add(ArrayDoserateFloat[3]);
             m_CacheCount_Data4++;
-            if (m_CacheCount_Data4 > m_CacheCountUpBound)
+            while (m_CacheCount_Data4 > m_CacheCountUpBound)
             {
                 m_CacheCount_Data4--;
                 m_ListCaheDoserate_FloatData4.RemoveAt(0);
@@ -468,7 +468,7 @@ public class CachedDoserateDataForSmooth
         {
             m_ListCaheDoserate_FloatData5.Add(ArrayDoserateFloat[4]);
             m_CacheCount_Data5++;
-            if (m_CacheCount_Data5 > m_CacheCountUpBound)
+            while (m_CacheCount_Data5 > m_CacheCountUpBound)
             {
                 m_CacheCount_Data5--;
                 m_ListCaheDoserate_FloatData5.RemoveAt(0);
@@ -488,7 +488,7 @@ public class CachedDoserateDataForSmooth
         {
             m_ListCaheDoserate_FloatData6.Add(ArrayDoserateFloat[5]);
             m_CacheCount_Data6++;
-            if (m_CacheCount_Data6 > m_CacheCountUpBound)
+            while (m_CacheCount_Data6 > m_CacheCountUpBound)
             {
                 m_CacheCount_Data6--;
                 m_ListCaheDoserate_FloatData6.RemoveAt(0);
@@ -509,7 +509,7 @@ public class CachedDoserateDataForSmooth
         {
             m_ListCaheDoserate_FloatData7.Add(ArrayDoserateFloat[6]);
             m_CacheCount_Data7++;
-            if (m_CacheCount_Data7 > m_CacheCountUpBound)
+            while (m_CacheCount_Data7 > m_CacheCountUpBound)
             {
                 m_CacheCount_Data7--;
                 m_ListCaheDoserate_FloatData7.RemoveAt(0);
@@ -530,7 +530,7 @@ public class CachedDoserateDataForSmooth
         {
             m_ListCaheDoserate_FloatData8.Add(ArrayDoserateFloat[7]);
             m_CacheCount_Data8++;
-            if (m_CacheCount_Data8 > m_CacheCountUpBound)
+            while (m_CacheCount_Data8 > m_CacheCountUpBound)
             {
                 m_CacheCount_Data8--;
                 m_ListCaheDoserate_FloatData8.RemoveAt(0);
@@ -549,10 +549,9 @@ public class CachedDoserateDataForSmooth
     }
 
     /// <summary>
-    /// No range check is made. When the bound is lowered below the current buffer length, each push
-    /// removes only one old sample, so a buffer holding 60 samples shrinks to a new bound of 10
-    /// only after about 50 further valid readings. A bound of 0 or less keeps each buffer at one
-    /// sample after the next push.
+    /// No range check is made, and the bound must not be negative. When the bound is lowered below
+    /// the current buffer length, the next valid reading of each detector drops its oldest samples
+    /// down to the new bound, so a buffer holding 60 samples keeps the last 10 for a bound of 10.
     /// </summary>
     public void SetCacheCountUpBound(int TempCacheCountUpBound)
     {

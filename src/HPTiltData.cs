@@ -485,22 +485,22 @@ public partial class ReadDataItem
         UInt32 temp;
 
         // Each 32-bit reading is two registers with the high word first, e.g. registers 0x0012 and
-        // 0x3456 give 0x00123456.
+        // 0x3456 give 0x00123456. The low word is taken unsigned, so 0x9000 stays 0x9000.
         temp = ((UInt32)(ReceiveDataItem[0])) << 16;
         item.m_AngleX_Int = temp;
-        item.m_AngleX_Int = (UInt32)(ReceiveDataItem[1]) | temp;
+        item.m_AngleX_Int = (UInt32)(UInt16)(ReceiveDataItem[1]) | temp;
 
         temp = ((UInt32)(ReceiveDataItem[2])) << 16;
         item.m_AngleY_Int = temp;
-        item.m_AngleY_Int = (UInt32)(ReceiveDataItem[3]) | temp;
+        item.m_AngleY_Int = (UInt32)(UInt16)(ReceiveDataItem[3]) | temp;
 
         temp = ((UInt32)(ReceiveDataItem[4])) << 16;
         item.m_Temperature_Int = temp;
-        item.m_Temperature_Int = (UInt32)(ReceiveDataItem[5]) | temp;
+        item.m_Temperature_Int = (UInt32)(UInt16)(ReceiveDataItem[5]) | temp;
 
         temp = ((UInt32)(ReceiveDataItem[6])) << 16;
         item.m_BatteryVoltage_Int = temp;
-        item.m_BatteryVoltage_Int = (UInt32)(ReceiveDataItem[7]) | temp;
+        item.m_BatteryVoltage_Int = (UInt32)(UInt16)(ReceiveDataItem[7]) | temp;
 
         item.m_VoltageFlag_Int = (UInt16)(ReceiveDataItem[8]);
 
@@ -724,13 +724,13 @@ public partial class ReadDataItem
 		IntValue2 >>= 4;
 		byte b4 = (byte)(IntValue2 & 0x0F);
 		int Date_Hours = b4 * 16 + b3;
-		int Date_Day = ((IntValue2 >> 4) & 0x0f) * 16 + b4;
+		int Date_Day = ((IntValue2 >> 8) & 0x0f) * 16 + ((IntValue2 >> 4) & 0x0f);
 
 		byte b5 = (byte)(IntValue3 & 0x0F);
 		IntValue3 >>= 4;
 		byte b6 = (byte)(IntValue3 & 0x0F);
 		int Date_Seconds = b6 * 16 + b5;
-		int Date_Minutes = ((IntValue3 >> 4) & 0x0f) * 16 + b6;
+		int Date_Minutes = ((IntValue3 >> 8) & 0x0f) * 16 + ((IntValue3 >> 4) & 0x0f);
 
 		// The DateTime constructor throws ArgumentOutOfRangeException when any field is out of
 		// range, such as a month of 0 or above 12.

@@ -188,15 +188,15 @@ public partial class InternetThread : IDisposable
         // Both timers are stopped first so neither callback can run against a connection being
         // closed.
         m_TimerDelay.Change(System.Threading.Timeout.Infinite, m_TimerDelayMilSeconds);
-        // IsSendingParamCMD is set and pre-read cleared before the join, so the thread started by
-        // Run sees them while it is given up to 1000 ms to finish.
+        // IsSendingParamCMD is set and pre-read and StartComFlag cleared before the join, so the
+        // thread started by Run ends after its current request and the join waits for that.
         IsSendingParamCMD = true;
         m_TimerReadInterval.Change(System.Threading.Timeout.Infinite, m_ReadIntervalMilSecond);
 
         m_IsPreRead = false;
-        m_threadobject.Join(1000);
         StartComFlag = false;
-        // The connection is closed only after the worker has been given time to stop.
+        m_threadobject.Join();
+        // The connection is closed only after the worker has stopped.
         wsmbtControl1.Close();
         m_IsConnected = false;
 
@@ -505,7 +505,7 @@ public partial class InternetThread : IDisposable
         if (State_Power == true)
         {
             object[] Params = new object[1];
-            Params[0] = false;
+            Params[0] = enabled;
             m_Owner.BeginInvoke(((MainFrame)m_Owner).Thread_MotorPower_State, Params);
         }
 

@@ -204,42 +204,46 @@ public partial class LvwToExcel
             // 进行数据行的添加
             if (!string.IsNullOrEmpty(strExcelName) && Nodecount > 0)
             {
-                // 创建csv文件
-                StreamWriter f = new StreamWriter(strExcelName, true, System.Text.Encoding.Default);
-
-                // Sized from the first row's subitem count and reused for every line, so each line
-                // has that many fields; a row with fewer subitems throws at the subitem index.
-                String[] words = new string[SubItemsNum];
-
-                // 写入数据列头
-                for (int colIndex = 0; colIndex < SubItemsNum; colIndex++)
+                // 创建csv文件 (an existing file of that name is replaced)
+                StreamWriter f = new StreamWriter(strExcelName, false, System.Text.Encoding.Default);
+                try
                 {
-                    // Assumes the list has at least as many columns as the first row has subitems.
-                    words[colIndex] = lvwShow.Columns[colIndex].Text;
-                }
+                    // Sized from the first row's subitem count and reused for every line, so each line
+                    // has that many fields; a row with fewer subitems throws at the subitem index.
+                    String[] words = new string[SubItemsNum];
 
-                // Fields are joined with a bar, not a comma, so a bar inside a cell text shifts
-                // the later fields of that line.
-                f.WriteLine(string.Join("|", words));
-
-                for (int i = 0; i < Nodecount; i++)
-                {
-                    // Column 0 comes from the item text, and subitems start at index 1.
-                    words[0] = lvwShow.Items[i].Text;
-
-                    for (int j = 1; j < SubItemsNum; j++)
+                    // 写入数据列头
+                    for (int colIndex = 0; colIndex < SubItemsNum; colIndex++)
                     {
-                        words[j] = lvwShow.Items[i].SubItems[j].Text;
+                        // Assumes the list has at least as many columns as the first row has subitems.
+                        words[colIndex] = lvwShow.Columns[colIndex].Text;
                     }
 
-                    f.WriteLine(string.Join("|", words));
-                }
+                    // Fields are joined with a comma, so a comma inside a cell text shifts the later
+                    // fields of that line.
+                    f.WriteLine(string.Join(",", words));
 
-                //写入      
-                f.Flush();
-                // Closing releases the file; the writer appends, so exporting again to the same
-                // name adds another header and rows.
-                f.Close();
+                    for (int i = 0; i < Nodecount; i++)
+                    {
+                        // Column 0 comes from the item text, and subitems start at index 1.
+                        words[0] = lvwShow.Items[i].Text;
+
+                        for (int j = 1; j < SubItemsNum; j++)
+                        {
+                            words[j] = lvwShow.Items[i].SubItems[j].Text;
+                        }
+
+                        f.WriteLine(string.Join(",", words));
+                    }
+
+                    //写入      
+                    f.Flush();
+                }
+                finally
+                {
+                    // Closing releases the file, also when a row throws.
+                    f.Close();
+                }
             } 
         }
     }

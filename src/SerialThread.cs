@@ -130,6 +130,10 @@ public partial class SerialThread : IDisposable
 
     private void ReleaseManagedResources()
     {
+        // Neither timer fires after disposal, and the reading thread stops with the port closed.
+        m_TimerDelay.Dispose();
+        m_TimerReadInterval.Dispose();
+        SerialPortCloseOnly();
     }
 
     public void SetParam(String SerialPortName, int BaudRate)
@@ -215,12 +219,13 @@ public partial class SerialThread : IDisposable
         IsSendingParamCMD = true;
         m_TimerReadInterval.Change(-1, m_ReadIntervalMilSecond);
         m_IsPreRead = false;
+        // The thread is told to stop before the wait, and the port is closed only once the thread
+        // has ended, after its last request.
+        this.m_StopFlag = true;
 
         //真正等待執行緒結束：：：：：
         System.Threading.Thread.Sleep(500);//這行一定不可少！！
-        // Join gives up after 500 ms, so the port may be closed while the thread is still running.
-        this.m_ThreadObject.Join(500);//這行一定不可少！！
-        this.m_StopFlag = true;
+        this.m_ThreadObject.Join();//這行一定不可少！！
         if (this.m_IsSerialPortOpen == true) {
             this.wsmbsControl1.Close();
             this.m_IsSerialPortOpen = false;
@@ -237,8 +242,8 @@ public partial class SerialThread : IDisposable
 
         //真正等待執行緒結束：：：：：
         System.Threading.Thread.Sleep(1000);//這行一定不可少！！
-        // Same wait as Stop but longer, and with no stop notice to the UI.
-        this.m_ThreadObject.Join(1000);//這行一定不可少！！
+        // Waits for the thread as Stop does, after a longer pause, with no stop notice to the UI.
+        this.m_ThreadObject.Join();//這行一定不可少！！
         if (this.m_IsSerialPortOpen == true)
         {
             this.wsmbsControl1.Close();

@@ -127,8 +127,12 @@ public class Setting : IDisposable
             sqlCmd.CommandText = "SELECT name,value FROM option;";
             SQLiteDataReader sqlReader = sqlCmd.ExecuteReader();
 
-            //无配置项记录
-            if (!sqlReader.Read()) return;
+            //无配置项记录 (the reader is closed at both ends of the read)
+            if (!sqlReader.Read())
+            {
+                sqlReader.Close();
+                return;
+            }
 
             do
             {
@@ -354,6 +358,7 @@ public class Setting : IDisposable
                     m_ACWFixValue = Convert.ToInt32(val);
                 }
             } while (sqlReader.Read());
+            sqlReader.Close();
         }
     }
 
@@ -1328,23 +1333,24 @@ public class Setting : IDisposable
             sqlCmd.CommandText = "SELECT value from option where name=@name;";
             sqlCmd.Parameters.AddWithValue("@name", itemName);
 
-            SQLiteDataReader sqlReader = sqlCmd.ExecuteReader();
-
-            // A missing row returns false, the same as a differing value. SaveToDb then runs an
-            // UPDATE that matches no row, so a name absent from the option table is never created
-            // by saving. Only AddItem inserts rows.
-            if (!sqlReader.Read())
+            using (SQLiteDataReader sqlReader = sqlCmd.ExecuteReader())
             {
-                return false;
-            }
-            else
-            {
-                // Values are compared as exact strings, so float settings go through string.Format
-                // with the current culture before they reach here. For example, -176.5f becomes
-                // "-176.5". A stored "-176.50" therefore counts as different and is rewritten as
-                // "-176.5".
-                if (!(sqlReader.GetString(0)).Equals(configValue))
+                // A missing row returns false, the same as a differing value. SaveToDb then runs an
+                // UPDATE that matches no row, so a name absent from the option table is never created
+                // by saving. Only AddItem inserts rows.
+                if (!sqlReader.Read())
+                {
                     return false;
+                }
+                else
+                {
+                    // Values are compared as exact strings, so float settings go through string.Format
+                    // with the current culture before they reach here. For example, -176.5f becomes
+                    // "-176.5". A stored "-176.50" therefore counts as different and is rewritten as
+                    // "-176.5".
+                    if (!(sqlReader.GetString(0)).Equals(configValue))
+                        return false;
+                }
             }
         }
 

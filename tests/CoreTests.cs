@@ -1,6 +1,8 @@
 using System;
 using System.Data.SQLite;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using WatchLoadBinding;
 using Xunit;
 
@@ -43,6 +45,13 @@ namespace DrabeZo.Tests
             {
                 Assert.Equal("7", command.ExecuteScalar().ToString());
             }
+
+            // Opening a new file while one is open creates it with its default rows.
+            db.Open(dir, "Other.db");
+            Setting other = new Setting(db);
+            other.LoadFromDb();
+            Assert.Equal(9600, other.GetBaudRateSerialPort());
+            Assert.EndsWith("Other.db", db.GetFullpath());
             db.Close();
         }
 
@@ -54,14 +63,24 @@ namespace DrabeZo.Tests
             db.Open(dir, DateTime.Now.ToString("yyyy-MM") + ".db");
             DoserateData data = new DoserateData(db);
             DoserateDataItem item = new DoserateDataItem();
-            for (int detector = 1; detector <= 2; detector++)
+            // A culture with a decimal comma still writes the readings with a point.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
             {
-                ReadDataItem reading = ReadDataItem.UpdateDataForSensor(Registers());
-                reading.m_GateWayID = 1;
-                reading.m_DetectorID = detector;
-                item.Reset();
-                item.LoadData(reading);
-                data.AddItem(item);
+                for (int detector = 1; detector <= 2; detector++)
+                {
+                    ReadDataItem reading = ReadDataItem.UpdateDataForSensor(Registers());
+                    reading.m_GateWayID = 1;
+                    reading.m_DetectorID = detector;
+                    item.Reset();
+                    item.LoadData(reading);
+                    data.AddItem(item);
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
             }
 
             DateTime today = DateTime.Today;
@@ -84,6 +103,26 @@ namespace DrabeZo.Tests
                 Assert.Equal("checked", reader.GetString(reader.GetOrdinal("Remark")));
             }
             db.Close();
+
+            // With a save interval, rows are committed by that count and the rest at Dispose.
+            string heldDir = TestEnv.NewTempDir();
+            Database held = new Database(DataSource.MR040RealData);
+            held.Open(heldDir, DateTime.Now.ToString("yyyy-MM") + ".db");
+            DoserateData batch = new DoserateData(held, 2);
+            for (int i = 0; i < 3; i++) batch.AddItem(item);
+            Func<long> committed = () =>
+            {
+                using (SQLiteConnection connection = new SQLiteConnection("Data Source=" + held.GetFullpath()))
+                using (SQLiteCommand command = new SQLiteCommand("SELECT COUNT(*) FROM RealData;", connection))
+                {
+                    connection.Open();
+                    return (long)command.ExecuteScalar();
+                }
+            };
+            Assert.Equal(2, committed());
+            batch.Dispose();
+            Assert.Equal(3, committed());
+            held.Dispose();
         }
 
         [Fact]
@@ -100,6 +139,11 @@ namespace DrabeZo.Tests
             Assert.Equal(258, item.m_SampleIntervalTime);
             Assert.Equal(60, item.m_SleepTimeOutTime);
 
+            // A low word with its top bit set is read unsigned: 0x0001 0x9000 is 1 + 144/100.
+            short[] registers = Registers();
+            registers[1] = unchecked((short)0x9000);
+            Assert.Equal(2.44f, ReadDataItem.UpdateDataForSensor(registers).m_AngleX_Float, 4);
+
             Assert.False(ReadDataItem.UpdateDataForSensor(new short[16]).ReceiveNewDataFlag);
         }
 
@@ -110,6 +154,8 @@ namespace DrabeZo.Tests
             ReadDataItem item = new ReadDataItem();
             Assert.Equal(new DateTime(2017, 4, 16, 10, 59, 0),
                 ReadDataItem.GetRTCTimeNew(item, defaults.m_RTCTimeHigh_Int, defaults.m_RTCTimeMiddle_Int, defaults.m_RTCTimeLow_Int));
+            Assert.Equal(new DateTime(17, 4, 16, 10, 59, 0),
+                ReadDataItem.GetRTCTime(defaults.m_RTCTimeHigh_Int, defaults.m_RTCTimeMiddle_Int, defaults.m_RTCTimeLow_Int));
 
             short[] registers = Registers();
             registers[9] = 0x1A0D; // month 13
@@ -168,6 +214,10 @@ namespace DrabeZo.Tests
             Assert.Equal(5f, smooth.m_ListDoserateDataFloat_Smooth[0]);
             Assert.Equal(2f, smooth.m_ListDoserateDataFloat_Smooth[1]);
             Assert.Equal(5f, smooth.m_ListDoserateDataFloat_Smooth[7]);
+            // A lowered bound takes effect with the next reading.
+            smooth.SetCacheCountUpBound(1);
+            smooth.PushData(new float[] { 8, 8, 8, 8, 8, 8, 8, 8 }, 8);
+            Assert.Equal(8f, smooth.m_ListDoserateDataFloat_Smooth[0]);
         }
     }
 }

@@ -67,6 +67,22 @@ namespace DrabeZo.Tests
                 Assert.True(WaitFor(() => ftp.m_ListUploadResult_DB.Count > 0), "upload did not complete");
                 Assert.Equal(1, ftp.m_ListUploadResult_DB[0]);
                 Assert.Equal(data, File.ReadAllBytes(Path.Combine(root, "DrabeZo/2026/12/DataBase/2026-12.db")));
+
+                // Downloaded by its name on the server, the file comes back whole.
+                string back = Path.Combine(local, "back");
+                Assert.True(ftp.DownLoadFromFtp("DrabeZo/2026/12/DataBase/2026-12.db", back, ref error), error);
+                Assert.Equal(data, File.ReadAllBytes(Path.Combine(back, "2026-12.db")));
+
+                // A DB upload still running when a CSV upload starts reports into the DB list.
+                File.WriteAllBytes(Path.Combine(local, "2026-11.db"), new byte[32 << 20]);
+                File.WriteAllText(Path.Combine(local, "1-Readings-2026-11.csv"), "ID\r\n");
+                ftp.SetFileCount_DB(2);
+                ftp.SetFileCount_CSV(3);
+                Assert.True(Task.Run(() => ftp.UpLoadToFtpAsync_DB(Path.Combine(local, "2026-11.db"), "DrabeZo\\2026\\11\\DataBase", ref error)
+                    && ftp.UpLoadToFtpAsync_CSV(Path.Combine(local, "1-Readings-2026-11.csv"), "DrabeZo\\2026\\11\\CSV", ref error)).Result, error);
+                Assert.True(WaitFor(() => ftp.m_ListUploadResult_DB.Count + ftp.m_ListUploadResult_CSV.Count == 3), "uploads did not complete");
+                Assert.Equal(new[] { 1, 1 }, ftp.m_ListUploadResult_DB);
+                Assert.Equal(new[] { 1 }, ftp.m_ListUploadResult_CSV);
             }
             finally
             {

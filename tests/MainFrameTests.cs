@@ -150,6 +150,13 @@ namespace DrabeZo.Tests
                 Assert.True(thread.RegisterStateCheck(18, 1));
                 Assert.True(thread.RegisterStateCheck(13, 650));
                 Assert.False(thread.RegisterStateCheck(0, 4));
+
+                // The window is told the motor power state that was written.
+                TestEnv.WaitFor(() => false, 1);
+                bool? power = null;
+                frame.Thread_MotorPower_State = state => power = state;
+                thread.SetMotorPower(true);
+                Assert.True(TestEnv.WaitFor(() => power == true, 5));
             }
             finally
             {

@@ -83,11 +83,6 @@ namespace DrabeZo.Tests
             change(setting);
             setting.SaveToDb();
             db.Close();
-            // SaveToDb leaves its readers to the collector, and the closed connection keeps a read
-            // lock on the file until they are finalized: without this the window's first save waits
-            // and fails with "database is locked".
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
             return dataDir;
         }
 

@@ -1758,6 +1758,9 @@ namespace DrabeZo
                 DataTable = new System.Data.DataTable();
 
                 SQLiteAdapter.Fill(DataTable);
+                // The command and its connection are released once the table is filled.
+                SQLiteCommand.Dispose();
+                SQLiteConnection.Dispose();
             }
             catch (Exception ex)
             {

@@ -384,6 +384,9 @@ namespace DrabeZo
                     RecordCountFromDB++;
                 }while (Reader.Read());
             }
+            // The reader and this query's connection are released once the rows are listed.
+            Reader.Close();
+            SQLDatabase.Dispose();
             
             this.Label_RecordCount.Text = m_SystemLanguage.m_RecordQueryDlgLanguage.m_Label_RecordCount + String.Format("{0}", RecordCountFromDB);
             for (int i = 0; i < this.m_ListCachedDataItemList.Count; i++)
@@ -663,6 +666,7 @@ namespace DrabeZo
                                     RecordTimeTemp1,
                                     ModifyNoteDlgTemp.GetInputNote()
                                     );
+                                SQLDatabase.Dispose();
                                 
                                 if(Res==false)
                                 {
