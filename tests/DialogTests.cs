@@ -149,6 +149,14 @@ namespace DrabeZo.Tests
                 }
                 TestEnv.Call(export, "ToExcel", grid, Path.Combine(dataDir, "no-such-folder", "x.xls"));
                 Assert.NotEqual(0, export.GetErrorFlag());
+
+                // A CSV export to an existing file replaces it, one comma-separated line a row.
+                string csv = Path.Combine(dataDir, "export.csv");
+                TestEnv.Call(export, "ToCSV", grid, csv);
+                TestEnv.Call(export, "ToCSV", grid, csv);
+                string[] lines = File.ReadAllLines(csv, System.Text.Encoding.Default);
+                Assert.Equal(3, lines.Length);
+                Assert.Equal(grid.Items[1].SubItems[5].Text, lines[2].Split(',')[5]);
             }
         }
     }
