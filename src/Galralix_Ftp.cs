@@ -657,7 +657,7 @@ partial class Galralix_Ftp : IDisposable
         }
 
 
-        Uri uri1 = new Uri(uri.ToString() + DestinationPath + "\\" + fileInfo.Name);
+        Uri uploadUri = new Uri(uri.ToString() + DestinationPath + "\\" + fileInfo.Name);
 
         try
         {
@@ -668,7 +668,7 @@ partial class Galralix_Ftp : IDisposable
             m_FileType = 0;
             // Returns as soon as the transfer starts. True here means started, not uploaded. The
             // outcome arrives only through OnUploadFileCompleted, with the file type as its token.
-            webClient.UploadFileAsync(uri1, null, fileInfo.FullName, m_FileType);
+            webClient.UploadFileAsync(uploadUri, null, fileInfo.FullName, m_FileType);
 
             return true;
         }
@@ -745,14 +745,14 @@ partial class Galralix_Ftp : IDisposable
         }
 
 
-        Uri uri1 = new Uri(uri.ToString() + DestinationPath + "\\" + fileInfo.Name);
+        Uri uploadUri = new Uri(uri.ToString() + DestinationPath + "\\" + fileInfo.Name);
 
         try
         {
             //uploadasync
             webClient.UploadFileCompleted += new UploadFileCompletedEventHandler(OnUploadFileCompleted);
             m_FileType = 1;
-            webClient.UploadFileAsync(uri1, null, fileInfo.FullName, m_FileType);
+            webClient.UploadFileAsync(uploadUri, null, fileInfo.FullName, m_FileType);
 
             return true;
         }
@@ -820,14 +820,14 @@ partial class Galralix_Ftp : IDisposable
         }
 
 
-        Uri uri1 = new Uri(uri.ToString() + DestinationPath + "\\" + fileInfo.Name);
+        Uri uploadUri = new Uri(uri.ToString() + DestinationPath + "\\" + fileInfo.Name);
 
         try
         {
             //uploadasync
             webClient.UploadFileCompleted += new UploadFileCompletedEventHandler(OnUploadFileCompleted);
             m_FileType = 1;
-            webClient.UploadFileAsync(uri1, null, fileInfo.FullName, m_FileType);
+            webClient.UploadFileAsync(uploadUri, null, fileInfo.FullName, m_FileType);
 
             return true;
         }

@@ -330,7 +330,7 @@ public partial class ReadDataItem
 	/// This is the CRC-16 used by Modbus RTU, with reflected polynomial 0xA001, and callers seed it
 	/// with 0xFFFF. Seeding with any other value gives a checksum the device rejects.
 	/// </summary>
-	public static UInt16 CRCCheck(byte length,byte[] sentdata,UInt16 RCRdata)
+	public static UInt16 CRCCheck(byte length,byte[] sentdata,UInt16 CRCData)
 	{
 		byte i;
 		byte j;
@@ -338,19 +338,19 @@ public partial class ReadDataItem
 		// least length bytes.
 		for(i=0;i<length;i++)
 		{
-			RCRdata ^= sentdata[i];
+			CRCData ^= sentdata[i];
 			for(j=0;j<8;j++)
 			{
-				if((RCRdata & 0x0001) != 0)
+				if((CRCData & 0x0001) != 0)
 				{
-					RCRdata >>= 1;
-					RCRdata ^= 0xa001;
+					CRCData >>= 1;
+					CRCData ^= 0xa001;
 				}
 				else
-					RCRdata >>= 1;
+					CRCData >>= 1;
 			}
 		}
-		return RCRdata;
+		return CRCData;
 	}
 
 	public static byte[] QueryDoserate(int DeviceAddress)

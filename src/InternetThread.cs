@@ -26,7 +26,7 @@ public partial class InternetThread : IDisposable
     private WSMBTControl wsmbtControl1;
 
     private bool m_IsConnected;
-    private Thread m_threadobject;
+    private Thread m_ThreadObject;
     private int m_TimerDelayMilSeconds;
     private bool StartComFlag;
     private bool IsSendingParamCMD;
@@ -97,7 +97,7 @@ public partial class InternetThread : IDisposable
 
         // A failed license check is reported but does not abort construction.
         if (!wsmbtControl1.LicenseKey("YOUR_WSMBT_LICENSE_KEY"))
-            PringErrorMSG("LicenseKey Error~!", true);
+            PrintErrorMSG("LicenseKey Error~!", true);
 
         m_LanguageType = LanguageTypeParam;
         m_SystemLanguage = new SystemLanguage(LanguageTypeParam);
@@ -175,7 +175,7 @@ public partial class InternetThread : IDisposable
 
         if (ResultParam != Result.SUCCESS)
         {
-            PringErrorMSG(m_SystemLanguage.m_ComThreadLanguage.m_ConnectFailure + wsmbtControl1.GetLastErrorString(), true);
+            PrintErrorMSG(m_SystemLanguage.m_ComThreadLanguage.m_ConnectFailure + wsmbtControl1.GetLastErrorString(), true);
             m_IsConnected = false;
             return m_IsConnected;
         }
@@ -195,7 +195,7 @@ public partial class InternetThread : IDisposable
 
         m_IsPreRead = false;
         StartComFlag = false;
-        m_threadobject.Join();
+        m_ThreadObject.Join();
         // The connection is closed only after the worker has stopped.
         wsmbtControl1.Close();
         m_IsConnected = false;
@@ -218,8 +218,8 @@ public partial class InternetThread : IDisposable
         m_IsFirstData = true;
         m_CurrentDetectorID = m_DetectorStartID;
         ResetListDetectorStatus();
-        m_threadobject = new Thread(InternetWrite);
-        m_threadobject.Start();
+        m_ThreadObject = new Thread(InternetWrite);
+        m_ThreadObject.Start();
     }
     #endregion
 
@@ -290,14 +290,14 @@ public partial class InternetThread : IDisposable
 
         if ((Byte)State == 0)
         {
-            PringErrorMSG("激光开关失败！：" + InternalMsg, true);
+            PrintErrorMSG("激光开关失败！：" + InternalMsg, true);
         }
         else
         {
             // A successful command stops the delay timer, cancelling any pending
             // communication-failure report.
             m_TimerDelay.Change(System.Threading.Timeout.Infinite, m_TimerDelayMilSeconds);
-            PringErrorMSG("", false);
+            PrintErrorMSG("", false);
         }
         // IsSendingParamCMD stays true through this 250 ms pause and is cleared only afterwards.
         Thread.Sleep(250);
@@ -351,12 +351,12 @@ public partial class InternetThread : IDisposable
 
         if ((Byte)State == 0)
         {
-            PringErrorMSG("激光开关失败！：" + InternalMsg, true);
+            PrintErrorMSG("激光开关失败！：" + InternalMsg, true);
         }
         else
         {
             m_TimerDelay.Change(System.Threading.Timeout.Infinite, m_TimerDelayMilSeconds);
-            PringErrorMSG("", false);
+            PrintErrorMSG("", false);
         }
         Thread.Sleep(250);
         IsSendingParamCMD = false;
@@ -402,12 +402,12 @@ public partial class InternetThread : IDisposable
 
         if ((Byte)State == 0)
         {
-            PringErrorMSG("激光开关失败！：" + InternalMsg, true);
+            PrintErrorMSG("激光开关失败！：" + InternalMsg, true);
         }
         else
         {
             m_TimerDelay.Change(System.Threading.Timeout.Infinite, m_TimerDelayMilSeconds);
-            PringErrorMSG("", false);
+            PrintErrorMSG("", false);
         }
         Thread.Sleep(250);
         IsSendingParamCMD = false;
@@ -468,12 +468,12 @@ public partial class InternetThread : IDisposable
 
         if ((Byte)State == 0)
         {
-            PringErrorMSG("调档失败～！：" + InternalMsg, true);
+            PrintErrorMSG("调档失败～！：" + InternalMsg, true);
         }
         else
         {
             m_TimerDelay.Change(System.Threading.Timeout.Infinite, m_TimerDelayMilSeconds);
-            PringErrorMSG("", false);
+            PrintErrorMSG("", false);
         }
         Thread.Sleep(250);
         IsSendingParamCMD = false;
@@ -511,12 +511,12 @@ public partial class InternetThread : IDisposable
 
         if (State_Power == false)
         {
-            PringErrorMSG("电机使能失败～！：" + m_Error_Power, true);
+            PrintErrorMSG("电机使能失败～！：" + m_Error_Power, true);
         }
         else
         {
             m_TimerDelay.Change(System.Threading.Timeout.Infinite, m_TimerDelayMilSeconds);
-            PringErrorMSG("", false);
+            PrintErrorMSG("", false);
         }
         Thread.Sleep(250);
         IsSendingParamCMD = false;
@@ -543,12 +543,12 @@ public partial class InternetThread : IDisposable
             Thread.Sleep(200);
             State_Filter = RegisterStateCheck(16, Steps);
             if (State_Filter == false)
-                PringErrorMSG("电机步进失败～！：" + m_Error_Filter, true);
+                PrintErrorMSG("电机步进失败～！：" + m_Error_Filter, true);
         }
         if (State_Filter == true)
         {
             m_TimerDelay.Change(System.Threading.Timeout.Infinite, m_TimerDelayMilSeconds);
-            PringErrorMSG("", false);
+            PrintErrorMSG("", false);
         }
 
         Thread.Sleep(250);
@@ -572,12 +572,12 @@ public partial class InternetThread : IDisposable
             Thread.Sleep(200);
             State_Filter = RegisterStateCheck(0, 255);
             if (State_Filter == false)
-                PringErrorMSG("自动校准失败～！：" + m_Error_Filter, true);
+                PrintErrorMSG("自动校准失败～！：" + m_Error_Filter, true);
         }
         if (State_Filter == true)
         {
             m_TimerDelay.Change(System.Threading.Timeout.Infinite, m_TimerDelayMilSeconds);
-            PringErrorMSG("", false);
+            PrintErrorMSG("", false);
         }
 
         Thread.Sleep(250);
@@ -600,12 +600,12 @@ public partial class InternetThread : IDisposable
             Thread.Sleep(200);
             State_Filter = RegisterStateCheck(0, 254);
             if (State_Filter == false)
-                PringErrorMSG("电机终止失败～！：" + m_Error_Filter, true);
+                PrintErrorMSG("电机终止失败～！：" + m_Error_Filter, true);
         }
         if (State_Filter == true)
         {
             m_TimerDelay.Change(System.Threading.Timeout.Infinite, m_TimerDelayMilSeconds);
-            PringErrorMSG("", false);
+            PrintErrorMSG("", false);
         }
 
         Thread.Sleep(250);
@@ -629,12 +629,12 @@ public partial class InternetThread : IDisposable
             Thread.Sleep(200);
             State_Filter = RegisterStateCheck(18, Direction);
             if (State_Filter == false)
-                PringErrorMSG("电机方向修改失败～！：" + m_Error_Filter, true);
+                PrintErrorMSG("电机方向修改失败～！：" + m_Error_Filter, true);
         }
         if (State_Filter == true)
         {
             m_TimerDelay.Change(System.Threading.Timeout.Infinite, m_TimerDelayMilSeconds);
-            PringErrorMSG("", false);
+            PrintErrorMSG("", false);
         }
 
         Thread.Sleep(250);
@@ -660,13 +660,13 @@ public partial class InternetThread : IDisposable
             Thread.Sleep(200);
             State_Save = RegisterStateCheck(Address, FixValue);
             if (State_Save == false)
-                PringErrorMSG("方向归零修正值修改失败～！：" + m_Error_Filter, true);
+                PrintErrorMSG("方向归零修正值修改失败～！：" + m_Error_Filter, true);
         }
         // On success the main window receives the register address and value. Unlike the other
         // commands, the delay timer is not touched here.
         if (State_Save == true)
         {
-            PringErrorMSG("", false);
+            PrintErrorMSG("", false);
             m_Owner.BeginInvoke(((MainFrame)m_Owner).Thread_Set_FixValue, new object[2] { Address, FixValue });
         }
         Thread.Sleep(250);
@@ -733,7 +733,7 @@ public partial class InternetThread : IDisposable
             if (StartComFlag && !IsLinkClosed)
             {
                 m_TimerReadInterval.Change(m_ReadIntervalMilSecond, System.Threading.Timeout.Infinite);
-                PringErrorMSG(string.Format("m_ReadIntervalMilSecond = {0} ms", m_ReadIntervalMilSecond), false);
+                PrintErrorMSG(string.Format("m_ReadIntervalMilSecond = {0} ms", m_ReadIntervalMilSecond), false);
             }
         }
     }
@@ -777,7 +777,7 @@ public partial class InternetThread : IDisposable
         // A read cut short by DisConnect is no error.
         if (StartComFlag)
         {
-            PringErrorMSG(wsmbtControl1.GetLastErrorString(), true);
+            PrintErrorMSG(wsmbtControl1.GetLastErrorString(), true);
         }
         return ResultParam;
     }
@@ -785,7 +785,7 @@ public partial class InternetThread : IDisposable
     /// <summary>
     ///     向主窗体打印信息
     /// </summary>
-    private void PringErrorMSG(string ErrorMSG, bool IsErrorMSG)
+    private void PrintErrorMSG(string ErrorMSG, bool IsErrorMSG)
     {
         if (m_Owner.IsHandleCreated)
         {

@@ -13,8 +13,8 @@ public partial class LvwToExcel
     private string m_FileDirectory;    // excel文件路径
     private string m_FileName;         // excel文件名
     private _Application m_ExcelApp;   // excel应用程序对象
-    private Workbooks m_ExcleBooks;
-    private _Workbook m_ExcleBook;
+    private Workbooks m_ExcelBooks;
+    private _Workbook m_ExcelBook;
     private _Worksheet m_ExcelSheet;
     private int m_ErrorFlag;         // 操作excel作表错误标识    
     private ToolStripProgressBar m_ProgressBar;  // 显示进度条
@@ -97,7 +97,7 @@ public partial class LvwToExcel
         object missingType = System.Reflection.Missing.Value;
         // Saves in the xlExcel7 format with exclusive access; the path is the directory and name
         // joined with a backslash.
-        m_ExcleBook.SaveAs(SaveAsPath,
+        m_ExcelBook.SaveAs(SaveAsPath,
                                 XlFileFormat.xlExcel7, missingType, missingType, missingType, missingType,
                                 XlSaveAsAccessMode.xlExclusive,
                                 missingType, missingType, missingType, missingType, missingType);
@@ -110,7 +110,7 @@ public partial class LvwToExcel
     public void SaveData()
     {
         // Saves to the path set by the earlier SaveAs in CreatExcel.
-        m_ExcleBook.Save();
+        m_ExcelBook.Save();
     }
 
     #endregion
@@ -132,9 +132,9 @@ public partial class LvwToExcel
         {
             // 创建excel应用程序对象、工作簿及第一个工作表
             m_ExcelApp = new Microsoft.Office.Interop.Excel.Application();
-            m_ExcleBooks = m_ExcelApp.Workbooks;
-            m_ExcleBook = m_ExcleBooks.Add(System.Reflection.Missing.Value);
-            m_ExcelSheet = (_Worksheet)m_ExcleBook.Worksheets[1];
+            m_ExcelBooks = m_ExcelApp.Workbooks;
+            m_ExcelBook = m_ExcelBooks.Add(System.Reflection.Missing.Value);
+            m_ExcelSheet = (_Worksheet)m_ExcelBook.Worksheets[1];
 
             // 写入数据列头（单元格从1开始）
             for (int colIndex = 0; colIndex < lvwShow.Columns.Count; colIndex++)
@@ -162,11 +162,11 @@ public partial class LvwToExcel
 
             // 保存为xls文件并关闭工作簿
             object missingType = System.Reflection.Missing.Value;
-            m_ExcleBook.SaveAs(strExcelName,
+            m_ExcelBook.SaveAs(strExcelName,
                                 XlFileFormat.xlExcel8, missingType, missingType, missingType, missingType,
                                 XlSaveAsAccessMode.xlNoChange,
                                 missingType, missingType, missingType, missingType, missingType);
-            m_ExcleBook.Close(false, missingType, missingType);
+            m_ExcelBook.Close(false, missingType, missingType);
         }
         catch (Exception)
         {
@@ -175,8 +175,8 @@ public partial class LvwToExcel
         }
         finally
         {
-            if (m_ExcleBooks != null)
-                m_ExcleBooks.Close();
+            if (m_ExcelBooks != null)
+                m_ExcelBooks.Close();
             if (m_ExcelApp != null)
                 m_ExcelApp.Quit();
         }

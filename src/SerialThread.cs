@@ -109,7 +109,7 @@ public partial class SerialThread : IDisposable
         if (!wsmbsControl1.LicenseKey("YOUR_WSMBS_LICENSE_KEY"))
         {
             // A license failure is only reported; construction still continues.
-            PringErrorMSG("LicenseKey Error~!", true);
+            PrintErrorMSG("LicenseKey Error~!", true);
         }
 
         this.m_LanguageType = LanguageTypeParam;
@@ -159,7 +159,7 @@ public partial class SerialThread : IDisposable
         {
             // The library's last error text is appended so the user sees the reason the open
             // failed.
-            PringErrorMSG(m_SystemLanguage.m_ComThreadLanguage.m_ConnectFailure + wsmbsControl1.GetLastErrorString(), true);
+            PrintErrorMSG(m_SystemLanguage.m_ComThreadLanguage.m_ConnectFailure + wsmbsControl1.GetLastErrorString(), true);
             m_IsSerialPortOpen = false;
         }
         else
@@ -300,7 +300,7 @@ public partial class SerialThread : IDisposable
             if (!this.m_StopFlag)
             {
                 this.m_TimerReadInterval.Change(this.m_ReadIntervalMilSecond, -1);
-                PringErrorMSG(string.Format("m_ReadIntervalMilSecond = {0} ms", this.m_ReadIntervalMilSecond), false);
+                PrintErrorMSG(string.Format("m_ReadIntervalMilSecond = {0} ms", this.m_ReadIntervalMilSecond), false);
             }
         }
     }
@@ -342,12 +342,12 @@ public partial class SerialThread : IDisposable
         // A read cut short by Stop is no error.
         if (!this.m_StopFlag)
         {
-            PringErrorMSG(this.wsmbsControl1.GetLastErrorString(), true);
+            PrintErrorMSG(this.wsmbsControl1.GetLastErrorString(), true);
         }
     }
 
     //Prints a message on the main window:
-    private void PringErrorMSG(string ErrorMSG, bool IsErrorMSG)
+    private void PrintErrorMSG(string ErrorMSG, bool IsErrorMSG)
     {
         if (this.m_Owner.IsHandleCreated)
         {
@@ -540,9 +540,9 @@ public partial class SerialThread : IDisposable
     }
 
 
-    protected virtual void Dispose(bool mFlag)
+    protected virtual void Dispose(bool disposing)
     {
-        if (mFlag)
+        if (disposing)
         {
             ReleaseManagedResources();
         }

@@ -589,7 +589,7 @@ namespace DrabeZo
                         string strTime = m_Setting.GetStartReadTime();
                         m_StartReadTimeStr = strTime;
                         m_StartReadTime = DateTime.Parse(currentTime.ToString("yyyy-MM-dd") + " " + strTime);
-                        float firstInterval = GetFirstReadIntervat(m_StartReadTime);
+                        float firstInterval = GetFirstReadInterval(m_StartReadTime);
                         m_SerialThread.SetFirstReadInterval(firstInterval);
                         m_InternetThread.SetFirstReadInterval(firstInterval);
                     }
@@ -700,7 +700,7 @@ namespace DrabeZo
                             }
                         }
 
-                        this.SetupIploX();//界面PlotX调整一下
+                        this.SetupIplotX();//界面PlotX调整一下
                     }
                     else
                     {
@@ -776,7 +776,7 @@ namespace DrabeZo
                         // The first automatic upload waits for the offset to the configured start
                         // time, converted from minutes to milliseconds. For example, 30.5 min
                         // gives 1830000 ms.
-                        Timer_AutoUpload.Interval =Convert.ToInt32(GetFirstUploadIntervat(m_StartUpLoadTime) * 60 * 1000);
+                        Timer_AutoUpload.Interval =Convert.ToInt32(GetFirstUploadInterval(m_StartUpLoadTime) * 60 * 1000);
                         Timer_AutoUpload.Start();
                     }
 
@@ -1342,37 +1342,37 @@ namespace DrabeZo
                 }
 
 
-                if (((iPlotLibrary.IiPlotAxisX)axiPlotX1_1.get_XAxis(0)).TrackingEnabled == true)
+                if (axiPlotX1_1.get_XAxis(0).TrackingEnabled == true)
                 {
-                    float temSpa = Convert.ToSingle(((iPlotLibrary.IiPlotAxisX)axiPlotX1_1.get_YAxis(0)).Span);
-                    float temMin = Convert.ToSingle(((iPlotLibrary.IiPlotAxisX)axiPlotX1_1.get_YAxis(0)).Min);
+                    float temSpan = Convert.ToSingle(axiPlotX1_1.get_YAxis(0).Span);
+                    float temMin = Convert.ToSingle(axiPlotX1_1.get_YAxis(0).Min);
 
                     // The span is recalculated when the newest max reaches 90% of the current span
                     // or falls below 80% of it. The new span is 1.2 times the max of the history
                     // window.
-                    if ((((iPlotLibrary.IiPlotAxisX)axiPlotX1_1.get_YAxis(0)).Span) * 0.9 <= MaxValue)
+                    if ((axiPlotX1_1.get_YAxis(0).Span) * 0.9 <= MaxValue)
                     {
-                        temSpa = Convert.ToSingle(TempMaxValue * 1.2);
+                        temSpan = Convert.ToSingle(TempMaxValue * 1.2);
                     }
-                    else if ((((iPlotLibrary.IiPlotAxisX)axiPlotX1_1.get_YAxis(0)).Span) * 0.8 > MaxValue)
+                    else if ((axiPlotX1_1.get_YAxis(0).Span) * 0.8 > MaxValue)
                     {
-                        temSpa = Convert.ToSingle(TempMaxValue * 1.2);
+                        temSpan = Convert.ToSingle(TempMaxValue * 1.2);
                     }
 
                     // With no data and no span, the axis falls back to a span of 35.
-                    if (TempMaxValue == 0.0f && temSpa == 0.0f)
+                    if (TempMaxValue == 0.0f && temSpan == 0.0f)
                     {
-                        temSpa = Convert.ToSingle(35);
+                        temSpan = 35f;
                     }
 
-                if ((((iPlotLibrary.IiPlotAxisX)axiPlotX1_1.get_YAxis(0)).Min) >= MinValue)
+                if ((axiPlotX1_1.get_YAxis(0).Min) >= MinValue)
                 {
                   
                     temMin = Convert.ToSingle(TempMinValue * 1.2);
                     
 
                 }
-                else if ((((iPlotLibrary.IiPlotAxisX)axiPlotX1_1.get_YAxis(0)).Min) * 0.8 < MinValue)
+                else if ((axiPlotX1_1.get_YAxis(0).Min) * 0.8 < MinValue)
                 {
                     temMin = Convert.ToSingle(TempMinValue * 1.2);
                     
@@ -1381,18 +1381,16 @@ namespace DrabeZo
                 // With no data and no minimum, the axis falls back to a minimum of -2.
                 if (TempMinValue == 0.0f && temMin == 0.0f)
                 {
-                    temMin = Convert.ToSingle(-2);
+                    temMin = -2f;
                 }
 
                 // SetMinSpan is only called when min or span actually changed, which avoids a
                 // redraw on every sample.
-                if (temSpa != (((iPlotLibrary.IiPlotAxisX)axiPlotX1_1.get_YAxis(0)).Span) || temMin != ((iPlotLibrary.IiPlotAxisX)axiPlotX1_1.get_YAxis(0)).Min)
+                if (temSpan != (axiPlotX1_1.get_YAxis(0).Span) || temMin != axiPlotX1_1.get_YAxis(0).Min)
                 {
                     // The span passed in is |min| plus the computed span. For example, min -2.4
                     // and span 30 give SetMinSpan(-2.4, 32.4).
-                    float TempMax = Convert.ToSingle(Math.Abs(temMin));
-
-                    ((iPlotLibrary.IiPlotAxisX)axiPlotX1_1.get_YAxis(0)).SetMinSpan(temMin, TempMax + temSpa);
+                    axiPlotX1_1.get_YAxis(0).SetMinSpan(temMin, Math.Abs(temMin) + temSpan);
                 }
                 }
         }
@@ -1474,7 +1472,7 @@ namespace DrabeZo
         private void AdjustFont()
         {
             Font TempFont;
-            Font TempQueenFont;
+            Font TempSplitterFont;
             switch (m_LanguageType)
             {
                 case LanguageType.English:
@@ -1488,7 +1486,7 @@ namespace DrabeZo
                     break;
             }
 
-            TempQueenFont = new Font(label_Splitter.Font.Name, label_Splitter.Font.Size, FontStyle.Bold);
+            TempSplitterFont = new Font(label_Splitter.Font.Name, label_Splitter.Font.Size, FontStyle.Bold);
             Font labelFont = new Font(TempFont.Name, TempFont.Size, toolStripStatusLabel1.Font.Style);
 
             this.Font = TempFont;
@@ -1497,7 +1495,7 @@ namespace DrabeZo
             this.toolStripStatusLabel1.Font = labelFont;
             this.tlStripErrorPrint.Font = labelFont;
 
-            this.label_Splitter.Font = TempQueenFont;
+            this.label_Splitter.Font = TempSplitterFont;
             AdjustSplitterLocation();
 
             this.menuShortCut_Chinese.Font = new Font(menuShortCut_Chinese.Font.Name, 9, FontStyle.Bold);
@@ -1593,13 +1591,13 @@ namespace DrabeZo
 
         private void OnTimer_AutoUpload(object sender, EventArgs e)
         {
-            FileInfo TempTask = new FileInfo(m_DoserateData.GetFileFullName());
-            if (!TempTask.Exists)
+            FileInfo DBFileInfo = new FileInfo(m_DoserateData.GetFileFullName());
+            if (!DBFileInfo.Exists)
             {
                 UpDateTSSL_UploadStatus("DB File Does Not Exist~!", 1);
                 return;
             }
-            DateTime TempTime = TempTask.LastWriteTime;
+            DateTime TempTime = DBFileInfo.LastWriteTime;
 
             // If the DB file has not been written since the last successful upload, nothing is
             // sent. The timer just switches to the regular interval.
@@ -1647,25 +1645,25 @@ namespace DrabeZo
 
         private bool UploadFile_DB()
         {
-            string temStr1 = "";
+            string ErrorMSG = "";
             try
             {
-                FileInfo TempTask = new FileInfo(m_DoserateData.GetFileFullName());
-                if (!TempTask.Exists)
+                FileInfo DBFileInfo = new FileInfo(m_DoserateData.GetFileFullName());
+                if (!DBFileInfo.Exists)
                 {
                     UpDateTSSL_UploadStatus("DB File Does Not Exist~!", 1);
                     return false;
                 }
-                if (Directory.Exists(TempTask.Directory.FullName + "\\Temp\\DataBase") == false)
+                if (Directory.Exists(DBFileInfo.Directory.FullName + "\\Temp\\DataBase") == false)
                 {
-                    Directory.CreateDirectory(TempTask.Directory.FullName + "\\Temp\\DataBase");
+                    Directory.CreateDirectory(DBFileInfo.Directory.FullName + "\\Temp\\DataBase");
                 }
 
                 // The DB is copied into Temp\DataBase next to it, overwriting any earlier copy.
                 // The upload reads that copy, not the live file.
-                File.Copy(TempTask.FullName, TempTask.Directory.FullName + "\\Temp\\DataBase\\" + TempTask.Name, true);
+                File.Copy(DBFileInfo.FullName, DBFileInfo.Directory.FullName + "\\Temp\\DataBase\\" + DBFileInfo.Name, true);
 
-                temStr1 = "";
+                ErrorMSG = "";
                 Galralix_Ftp TempGalralix_Ftp = new Galralix_Ftp(this);
 
                 TempGalralix_Ftp.SetFtpAddress(m_Ftp_Address, m_Ftp_Port);
@@ -1684,17 +1682,17 @@ namespace DrabeZo
                 // is left unchanged here.
                 if (TempGalralix_Ftp.GetFtpPingResult() == false)
                 {
-                    temStr1 = "Bad Network Or Server Error~!";
-                    UpDateTSSL_UploadStatus(temStr1, 1);
+                    ErrorMSG = "Bad Network Or Server Error~!";
+                    UpDateTSSL_UploadStatus(ErrorMSG, 1);
                     return false;
                 }
 
                 TempGalralix_Ftp.SetFileCount_DB(1);
-                TempState = TempGalralix_Ftp.UpLoadToFtpAsync_DB(TempTask.Directory + "\\Temp\\DataBase\\" + TempTask.Name, DestinationPath, ref temStr1);
+                TempState = TempGalralix_Ftp.UpLoadToFtpAsync_DB(DBFileInfo.Directory + "\\Temp\\DataBase\\" + DBFileInfo.Name, DestinationPath, ref ErrorMSG);
 
                 if (TempState == false)
                 {
-                    UpDateTSSL_UploadStatus(temStr1, 1);
+                    UpDateTSSL_UploadStatus(ErrorMSG, 1);
                     // After a failed send, the FTP helper decides whether the CSV step may still
                     // run.
                     m_IsServerCanConnect = TempGalralix_Ftp.GetIsServerCanConnect();
@@ -1743,8 +1741,8 @@ namespace DrabeZo
                 string strSql = string.Format("SELECT COUNT(*) FROM [{0}]", SafeTableName);
                 SQLiteCommand.CommandText = strSql;
                 string strCount = SQLiteCommand.ExecuteScalar().ToString();
-                int strCount2 = Convert.ToInt32(strCount);
-                MessageBox.Show(string.Format("{0}", strCount2));
+                int RowCount = Convert.ToInt32(strCount);
+                MessageBox.Show(string.Format("{0}", RowCount));
 
                 strSql = string.Format("SELECT * FROM [{0}]", SafeTableName);
                 SQLiteCommand.CommandText = strSql;
@@ -1801,18 +1799,18 @@ namespace DrabeZo
             System.Data.DataTable TempDataTable = new System.Data.DataTable();
             try
             {
-                FileInfo TempTask = new FileInfo(m_DoserateData.GetFileFullName());
-                if (!TempTask.Exists)
+                FileInfo DBFileInfo = new FileInfo(m_DoserateData.GetFileFullName());
+                if (!DBFileInfo.Exists)
                 {
                     return TempDataTable;
                 }
-                string CSVDir = TempTask.Directory.FullName + "\\Temp\\CSV";
+                string CSVDir = DBFileInfo.Directory.FullName + "\\Temp\\CSV";
                 if (Directory.Exists(CSVDir) == false)
                 {
                     Directory.CreateDirectory(CSVDir);
                 }
 
-                using (SQLiteConnection TempConnection = new SQLiteConnection("Data Source =" + TempTask.FullName))
+                using (SQLiteConnection TempConnection = new SQLiteConnection("Data Source =" + DBFileInfo.FullName))
                 {
                     TempConnection.Open();
                     using (SQLiteCommand TempCommand = new SQLiteCommand(TempConnection))
@@ -1832,7 +1830,7 @@ namespace DrabeZo
                 }
 
                 //按探测器分组，每个探测器一个文件，月份取数据文件名（yyyy-MM）
-                string MonthStr = Path.GetFileNameWithoutExtension(TempTask.Name);
+                string MonthStr = Path.GetFileNameWithoutExtension(DBFileInfo.Name);
                 Dictionary<string, StreamWriter> DictWriter = new Dictionary<string, StreamWriter>();
                 try
                 {
@@ -2964,7 +2962,7 @@ m_ListFileFullName_CSV.Add(TempPath +  "TestFile - 5.rar");
             m_ListFileFullName_CSV = new List<string>();
 
             //通信线程
-            float FirstReadInterval = GetFirstReadIntervat(m_StartReadTime);
+            float FirstReadInterval = GetFirstReadInterval(m_StartReadTime);
             m_SerialThread = new SerialThread(this, m_Setting, m_Setting.GetPortNameSerialPort(), m_Setting.GetBaudRateSerialPort(), m_ReadInterval, FirstReadInterval, 1, 1, m_NodeCount, m_LanguageType);
             m_InternetThread = new InternetThread(this, m_Setting, m_Setting.GetDeviceIP(), m_Setting.GetDevicePort(), m_ReadInterval, FirstReadInterval, 1, 1, m_NodeCount, m_LanguageType);
 
@@ -2974,11 +2972,11 @@ m_ListFileFullName_CSV.Add(TempPath +  "TestFile - 5.rar");
             TSSL_LastUploadTime.Text = "Last Success Time Of Data Upload：" + m_LastAutoUpLoadTimeStr;
             if (m_AutoUpLoadDataEnabled)
             {
-                Timer_AutoUpload.Interval = Convert.ToInt32(GetFirstUploadIntervat(m_StartUpLoadTime) * 60 * 1000);
+                Timer_AutoUpload.Interval = Convert.ToInt32(GetFirstUploadInterval(m_StartUpLoadTime) * 60 * 1000);
                 Timer_AutoUpload.Start();
             }
 
-            SetupIploX();
+            SetupIplotX();
         }
 
         /// <summary>
@@ -3011,7 +3009,7 @@ m_ListFileFullName_CSV.Add(TempPath +  "TestFile - 5.rar");
         /// <summary>
         /// 曲线设置: angle X and angle Y of the selected detector over PlotXDataCount minutes.
         /// </summary>
-        private void SetupIploX()
+        private void SetupIplotX()
         {
             axiPlotX1_1.RemoveAllChannels();
             axiPlotX1_1.get_Channel(axiPlotX1_1.AddChannel()).TitleText = m_SystemLanguage.m_MainFrameLanguage.m_DataGridView_AngleX;
@@ -3088,20 +3086,20 @@ m_ListFileFullName_CSV.Add(TempPath +  "TestFile - 5.rar");
         /// 到下一次读取的分钟数: the start time today, or where it has passed, the first
         /// start + n x ReadInterval still ahead.
         /// </summary>
-        private float GetFirstReadIntervat(DateTime StartTime)
+        private float GetFirstReadInterval(DateTime StartTime)
         {
-            return GetFirstIntervat(StartTime, m_ReadInterval);
+            return GetFirstInterval(StartTime, m_ReadInterval);
         }
 
         /// <summary>
         /// 到下一次自动上传的分钟数, the same with UpLoadInterval.
         /// </summary>
-        private float GetFirstUploadIntervat(DateTime StartTime)
+        private float GetFirstUploadInterval(DateTime StartTime)
         {
-            return GetFirstIntervat(StartTime, m_UpLoadInterval);
+            return GetFirstInterval(StartTime, m_UpLoadInterval);
         }
 
-        private static float GetFirstIntervat(DateTime StartTime, int IntervalMinutes)
+        private static float GetFirstInterval(DateTime StartTime, int IntervalMinutes)
         {
             double Minutes = (StartTime - DateTime.Now).TotalMinutes;
             if (Minutes <= 0 && IntervalMinutes > 0)

@@ -188,7 +188,7 @@ namespace DrabeZo
             
             toolStripStatusLabel1.Text = "";
             toolStripProgressBar1.Visible = false;
-            SetupIploX();
+            SetupIplotX();
         }
 
         void SetupLanguage()
@@ -510,7 +510,7 @@ namespace DrabeZo
                 // With no data the top would be 0, so 35 is used instead.
                 if (0 == MaxValue && 0 == MaxLimite)
                 {
-                    MaxLimite = Convert.ToSingle(35);
+                    MaxLimite = 35f;
                 }
 
                 // The bottom becomes 1.2 × MinValue. With Min -5 and MinValue -6 it becomes -7.2.
@@ -525,14 +525,14 @@ namespace DrabeZo
                 // With an all-zero minimum, the bottom defaults to -2.
                 if (0 == MinValue && 0 == MinLimite)
                 {
-                    MinLimite = Convert.ToSingle(-2);
+                    MinLimite = -2f;
                 }
 
                 // The axis is reset only when a limit changed. For a negative bottom, |min| + max
                 // is the full span: min -2 and max 35 give span 37, ending at 35.
                 if (MaxLimite != axiPlotX1_1.get_YAxis(0).Span || MinLimite != axiPlotX1_1.get_YAxis(0).Min)
                 {
-                    float MinSpan = (float)System.Math.Abs(MinLimite);
+                    float MinSpan = System.Math.Abs(MinLimite);
                     this.axiPlotX1_1.get_YAxis(0).SetMinSpan(
                         MinLimite,
                         MinSpan + MaxLimite
@@ -545,7 +545,7 @@ namespace DrabeZo
         /// <summary>
         /// Two channels, angle X and angle Y, over time (OLE dates on the X axis).
         /// </summary>
-        void SetupIploX()
+        void SetupIplotX()
         {
             axiPlotX1_1.RemoveAllChannels();
             axiPlotX1_1.get_Channel(axiPlotX1_1.AddChannel()).Color = Color.Red;
