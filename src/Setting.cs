@@ -375,7 +375,7 @@ public class Setting : IDisposable
             
             // Item names used here must match the names LoadFromDb reads, for example
             // "FileType_DB" for m_UpLoadFileType_DB. Otherwise a saved value is never loaded back.
-            if (!ItemHasModify("tittle", m_tittle))
+            if (!ItemIsUnchanged("tittle", m_tittle))
             {
                 UpdateItem(sqlCmd, "tittle", m_tittle);
             }
@@ -385,275 +385,275 @@ public class Setting : IDisposable
             // The pattern here is "write unless the stored text already equals the formatted
             // value". Every item is checked against the table on each save, whatever m_has_modify
             // says.
-            if (!ItemHasModify(configItemName, string.Format("{0}",configValue_F)))
+            if (!ItemIsUnchanged(configItemName, string.Format("{0}",configValue_F)))
             {
                 UpdateItem(sqlCmd, "CompensatingDistance1", m_CompensatingDistance1);
             }
 
             configItemName = "CompensatingDistance2";
             configValue_F = m_CompensatingDistance2;
-            if (!ItemHasModify(configItemName, string.Format("{0}", configValue_F)))
+            if (!ItemIsUnchanged(configItemName, string.Format("{0}", configValue_F)))
             {
                 UpdateItem(sqlCmd, "CompensatingDistance2", m_CompensatingDistance2);
             }
 
             configItemName = "CompensatingDistance3";
             configValue_F = m_CompensatingDistance3;
-            if (!ItemHasModify(configItemName, string.Format("{0}", configValue_F)))
+            if (!ItemIsUnchanged(configItemName, string.Format("{0}", configValue_F)))
             {
                 UpdateItem(sqlCmd, "CompensatingDistance3", m_CompensatingDistance3);
             }
 
             configItemName = "SourceID";
             configValue_I = m_SourceID;
-            if (!ItemHasModify(configItemName, string.Format("{0}",configValue_I)))
+            if (!ItemIsUnchanged(configItemName, string.Format("{0}",configValue_I)))
             {
                 UpdateItem(sqlCmd, "SourceID", m_SourceID);
             }
 
             configItemName = "SourceStrength";
             configValue_F = m_SourceStrength;
-            if (!ItemHasModify(configItemName, string.Format("{0}",configValue_F)))
+            if (!ItemIsUnchanged(configItemName, string.Format("{0}",configValue_F)))
             {
                 UpdateItem(sqlCmd, "SourceStrength", m_SourceStrength);
             }
 
             configItemName = "AttenuationCoefficient1";
             configValue_F = m_AttenuationCoefficient1;
-            if (!ItemHasModify(configItemName, string.Format("{0}",configValue_F)))
+            if (!ItemIsUnchanged(configItemName, string.Format("{0}",configValue_F)))
             {
                 UpdateItem(sqlCmd, "AttenuationCoefficient1", m_AttenuationCoefficient1);
             }
 
             configItemName = "AttenuationCoefficient2";
             configValue_F = m_AttenuationCoefficient2;
-            if (!ItemHasModify(configItemName, string.Format("{0}",configValue_F)))
+            if (!ItemIsUnchanged(configItemName, string.Format("{0}",configValue_F)))
             {
                 UpdateItem(sqlCmd, "AttenuationCoefficient2", m_AttenuationCoefficient2);
             }
 
             configItemName = "AttenuationCoefficient3";
             configValue_F = m_AttenuationCoefficient3;
-            if (!ItemHasModify(configItemName, string.Format("{0}",configValue_F)))
+            if (!ItemIsUnchanged(configItemName, string.Format("{0}",configValue_F)))
             {
                 UpdateItem(sqlCmd, "AttenuationCoefficient3", m_AttenuationCoefficient3);
             }
 
             configItemName = "AttenuationCoefficient4";
             configValue_F = m_AttenuationCoefficient4;
-            if (!ItemHasModify(configItemName, string.Format("{0}",configValue_F)))
+            if (!ItemIsUnchanged(configItemName, string.Format("{0}",configValue_F)))
             {
                 UpdateItem(sqlCmd, "AttenuationCoefficient4", m_AttenuationCoefficient4);
             }
 
             configItemName = "SourceSurfaceCenterDis";
             configValue_F = m_SourceSurfaceCenterDis;
-            if (!ItemHasModify(configItemName, string.Format("{0}",configValue_F)))
+            if (!ItemIsUnchanged(configItemName, string.Format("{0}",configValue_F)))
             {
                 UpdateItem(sqlCmd, "SourceSurfaceCenterDis", m_SourceSurfaceCenterDis);
             }
 
             configItemName = "FilterLocationDelay";
             configValue_I = m_FilterLocationDelay;
-            if (!ItemHasModify(configItemName, string.Format("{0}",configValue_I)))
+            if (!ItemIsUnchanged(configItemName, string.Format("{0}",configValue_I)))
             {
                 UpdateItem(sqlCmd, "FilterLocationDelay", m_FilterLocationDelay);
             }
 
             configItemName = "ComType";
             configValue_I = m_ComType;
-            if (!ItemHasModify(configItemName, string.Format("{0}",configValue_I)))
+            if (!ItemIsUnchanged(configItemName, string.Format("{0}",configValue_I)))
             {
                 UpdateItem(sqlCmd, "ComType", m_ComType);
             }
 
-            if (!ItemHasModify("DeviceIP", m_DeviceIP))
+            if (!ItemIsUnchanged("DeviceIP", m_DeviceIP))
             {
                 UpdateItem(sqlCmd, "DeviceIP", m_DeviceIP);
             }
 
             configItemName = "DevicePort";
             configValue_I = m_DevicePort;
-            if (!ItemHasModify(configItemName, string.Format("{0}",configValue_I)))
+            if (!ItemIsUnchanged(configItemName, string.Format("{0}",configValue_I)))
             {
                 UpdateItem(sqlCmd, "DevicePort", m_DevicePort);
             }
 
             configItemName = "AutoReconnect";
             configValue_I = m_AutoReconnect;
-            if (!ItemHasModify(configItemName, string.Format("{0}",configValue_I)))
+            if (!ItemIsUnchanged(configItemName, string.Format("{0}",configValue_I)))
             {
                 UpdateItem(sqlCmd, "AutoReconnect", m_AutoReconnect);
             }
 
             configItemName = "ReconnectCount";
             configValue_I = m_ReconnectCount;
-            if (!ItemHasModify(configItemName, string.Format("{0}",configValue_I)))
+            if (!ItemIsUnchanged(configItemName, string.Format("{0}",configValue_I)))
             {
                 UpdateItem(sqlCmd, "ReconnectCount", m_ReconnectCount);
             }
 
-            if (!ItemHasModify("ReconnectDelay", m_ReconnectDelay))
+            if (!ItemIsUnchanged("ReconnectDelay", m_ReconnectDelay))
             {
                 UpdateItem(sqlCmd, "ReconnectDelay", m_ReconnectDelay);
             }
 
-            if (!ItemHasModify("ReadInterval", m_ReadInterval))
+            if (!ItemIsUnchanged("ReadInterval", m_ReadInterval))
             {
                 UpdateItem(sqlCmd, "ReadInterval", m_ReadInterval);
             }
 
-            if (!ItemHasModify("NodeCount", m_NodeCount))
+            if (!ItemIsUnchanged("NodeCount", m_NodeCount))
             {
                 UpdateItem(sqlCmd, "NodeCount", m_NodeCount);
             }
 
-            if (!ItemHasModify("TotalNodeCount", m_TotalNodeCount))
+            if (!ItemIsUnchanged("TotalNodeCount", m_TotalNodeCount))
             {
                 UpdateItem(sqlCmd, "TotalNodeCount", m_TotalNodeCount);
             }
 
-            if (!ItemHasModify("CacheDataCount", m_CacheDataCount))
+            if (!ItemIsUnchanged("CacheDataCount", m_CacheDataCount))
             {
                 UpdateItem(sqlCmd, "CacheDataCount", m_CacheDataCount);
             }
 
-            if (!ItemHasModify("PlotXDataCount", m_PlotXDataCount))
+            if (!ItemIsUnchanged("PlotXDataCount", m_PlotXDataCount))
             {
                 UpdateItem(sqlCmd, "PlotXDataCount", m_PlotXDataCount);
             }
 
-            if (!ItemHasModify("LanguageIndex", m_LanguageIndex))
+            if (!ItemIsUnchanged("LanguageIndex", m_LanguageIndex))
             {
                 UpdateItem(sqlCmd, "LanguageIndex", m_LanguageIndex);
             }
 
-            if (!ItemHasModify("SaveDataDir", m_SaveDataDir))
+            if (!ItemIsUnchanged("SaveDataDir", m_SaveDataDir))
             {
                 UpdateItem(sqlCmd, "SaveDataDir", m_SaveDataDir);
             }
 
-            if (!ItemHasModify("SaveImageDir", m_SaveImageDir))
+            if (!ItemIsUnchanged("SaveImageDir", m_SaveImageDir))
             {
                 UpdateItem(sqlCmd, "SaveImageDir", m_SaveImageDir);
             }
 
-            if (!ItemHasModify("TestModeEnabled", m_TestModeEnabled))
+            if (!ItemIsUnchanged("TestModeEnabled", m_TestModeEnabled))
             {
                 UpdateItem(sqlCmd, "TestModeEnabled", m_TestModeEnabled);
             }
 
-            if (!ItemHasModify("ReadIntervalTestMode", m_ReadIntervalTestMode))
+            if (!ItemIsUnchanged("ReadIntervalTestMode", m_ReadIntervalTestMode))
             {
                 UpdateItem(sqlCmd, "ReadIntervalTestMode", m_ReadIntervalTestMode);
             }
 
-            if (!ItemHasModify("StartReadTime", m_StartReadTime))
+            if (!ItemIsUnchanged("StartReadTime", m_StartReadTime))
             {
                 UpdateItem(sqlCmd, "StartReadTime", m_StartReadTime);
             }
 
-            if (!ItemHasModify("PortNameSerialPort", m_PortNameSerialPort))
+            if (!ItemIsUnchanged("PortNameSerialPort", m_PortNameSerialPort))
             {
                 UpdateItem(sqlCmd, "PortNameSerialPort", m_PortNameSerialPort);
             }
 
-            if (!ItemHasModify("BaudRateSerialPort", m_BaudRateSerialPort))
+            if (!ItemIsUnchanged("BaudRateSerialPort", m_BaudRateSerialPort))
             {
                 UpdateItem(sqlCmd, "BaudRateSerialPort", m_BaudRateSerialPort);
             }
 
-            if (!ItemHasModify("FtpAddress", m_FtpAddress))
+            if (!ItemIsUnchanged("FtpAddress", m_FtpAddress))
             {
                 UpdateItem(sqlCmd, "FtpAddress", m_FtpAddress);
             }
 
-            if (!ItemHasModify("FtpPort", m_FtpPort))
+            if (!ItemIsUnchanged("FtpPort", m_FtpPort))
             {
                 UpdateItem(sqlCmd, "FtpPort", m_FtpPort);
             }
-            if (!ItemHasModify("UserName_Ftp", m_UserName_Ftp))
+            if (!ItemIsUnchanged("UserName_Ftp", m_UserName_Ftp))
             {
                 UpdateItem(sqlCmd, "UserName_Ftp", m_UserName_Ftp);
             }
 
-            if (!ItemHasModify("Password_Ftp", m_Password_Ftp))
+            if (!ItemIsUnchanged("Password_Ftp", m_Password_Ftp))
             {
                 UpdateItem(sqlCmd, "Password_Ftp", m_Password_Ftp);
             }
 
-            if (!ItemHasModify("AutoUpLoadDataEnabled", m_AutoUpLoadDataEnabled))
+            if (!ItemIsUnchanged("AutoUpLoadDataEnabled", m_AutoUpLoadDataEnabled))
             {
                 UpdateItem(sqlCmd, "AutoUpLoadDataEnabled", m_AutoUpLoadDataEnabled);
             }
 
-            if (!ItemHasModify("StartUpLoadTime", m_StartUpLoadTime))
+            if (!ItemIsUnchanged("StartUpLoadTime", m_StartUpLoadTime))
             {
                 UpdateItem(sqlCmd, "StartUpLoadTime", m_StartUpLoadTime);
             }
 
-            if (!ItemHasModify("UpLoadInterval", m_UpLoadInterval))
+            if (!ItemIsUnchanged("UpLoadInterval", m_UpLoadInterval))
             {
                 UpdateItem(sqlCmd, "UpLoadInterval", m_UpLoadInterval);
             }
 
             //2017-04-28添加上传文件时选择文件类型功能2017/04/28
-            if (!ItemHasModify("FileType_DB", m_UpLoadFileType_DB))
+            if (!ItemIsUnchanged("FileType_DB", m_UpLoadFileType_DB))
             {
                 UpdateItem(sqlCmd, "FileType_DB", m_UpLoadFileType_DB);
             }
 
-            if (!ItemHasModify("FileType_CSV", m_UpLoadFileType_CSV))
+            if (!ItemIsUnchanged("FileType_CSV", m_UpLoadFileType_CSV))
             {
                 UpdateItem(sqlCmd, "FileType_CSV", m_UpLoadFileType_CSV);
             }
 
-            if (!ItemHasModify("DB_SavePath", m_DB_SavePath))
+            if (!ItemIsUnchanged("DB_SavePath", m_DB_SavePath))
             {
                 UpdateItem(sqlCmd, "DB_SavePath", m_DB_SavePath);
             }
 
-            if (!ItemHasModify("CSV_SavePath", m_CSV_SavePath))
+            if (!ItemIsUnchanged("CSV_SavePath", m_CSV_SavePath))
             {
                 UpdateItem(sqlCmd, "CSV_SavePath", m_CSV_SavePath);
             }
 
-            if (!ItemHasModify("LastAutoUpLoadTime", m_LastAutoUpLoadTime))
+            if (!ItemIsUnchanged("LastAutoUpLoadTime", m_LastAutoUpLoadTime))
             {
                 UpdateItem(sqlCmd, "LastAutoUpLoadTime", m_LastAutoUpLoadTime);
             }
 
-            if (!ItemHasModify("LaserMeasureValueMax", m_LaserMeasureValue_Max))
+            if (!ItemIsUnchanged("LaserMeasureValueMax", m_LaserMeasureValue_Max))
             {
                 UpdateItem(sqlCmd, "LaserMeasureValueMax", m_LaserMeasureValue_Max);
             }
 
-            if (!ItemHasModify("LaserMeasureValueMin", m_LaserMeasureValue_Min))
+            if (!ItemIsUnchanged("LaserMeasureValueMin", m_LaserMeasureValue_Min))
             {
                 UpdateItem(sqlCmd, "LaserMeasureValueMin", m_LaserMeasureValue_Min);
             }
 
-            if (!ItemHasModify("AutoConnectEnabled", m_AutoConnectEnabled))
+            if (!ItemIsUnchanged("AutoConnectEnabled", m_AutoConnectEnabled))
             {
                 UpdateItem(sqlCmd, "AutoConnectEnabled", m_AutoConnectEnabled);
             }
 
-            if (!ItemHasModify("BatteryWarnningValue", m_BatteryWarnningValue))
+            if (!ItemIsUnchanged("BatteryWarnningValue", m_BatteryWarnningValue))
             {
                 UpdateItem(sqlCmd, "BatteryWarnningValue", m_BatteryWarnningValue);
             }
 
-            if (!ItemHasModify("BatteryAlarmValueForMotor", m_BatteryAlarmValueForMotor))
+            if (!ItemIsUnchanged("BatteryAlarmValueForMotor", m_BatteryAlarmValueForMotor))
             {
                 UpdateItem(sqlCmd, "BatteryAlarmValueForMotor", m_BatteryAlarmValueForMotor);
             }
 
-            if (!ItemHasModify("CWFixValue", m_CWFixValue))
+            if (!ItemIsUnchanged("CWFixValue", m_CWFixValue))
             {
                 UpdateItem(sqlCmd, "CWFixValue", m_CWFixValue);
             }
 
-            if (!ItemHasModify("ACWFixValue", m_ACWFixValue))
+            if (!ItemIsUnchanged("ACWFixValue", m_ACWFixValue))
             {
                 UpdateItem(sqlCmd, "ACWFixValue", m_ACWFixValue);
             }
@@ -1304,27 +1304,27 @@ public class Setting : IDisposable
     //整型
     public int AddItem(string ItemName, int ItemValue)
     {
-        // Ints are stored in the same string.Format text form that ItemHasModify and UpdateItem
+        // Ints are stored in the same string.Format text form that ItemIsUnchanged and UpdateItem
         // use. For example, 60 is stored as "60".
         return AddItem(ItemName, string.Format("{0}", ItemValue));
     }
 
     //判断数据库中的配置项是否与该值相同
-    private bool ItemHasModify(string name, float newValue)
+    private bool ItemIsUnchanged(string name, float newValue)
     {
         // Uses the same formatting as SaveToDb, so both paths produce identical text for a given
         // float.
-        return ItemHasModify(name, string.Format("{0}",newValue));
+        return ItemIsUnchanged(name, string.Format("{0}",newValue));
     }
 
     //判断数据库中的配置项是否与该值相同
-    private bool ItemHasModify(string itemName, int configValue)
+    private bool ItemIsUnchanged(string itemName, int configValue)
     {
-        return ItemHasModify(itemName, string.Format("{0}",configValue));
+        return ItemIsUnchanged(itemName, string.Format("{0}",configValue));
     }
 
     //判断数据库中的配置项是否与该值相同
-    private bool ItemHasModify(string itemName, string configValue)
+    private bool ItemIsUnchanged(string itemName, string configValue)
     {
         // Returns true only when a row with this name exists and its text equals configValue
         // exactly. SaveToDb writes an item only when this returns false.
@@ -1365,7 +1365,7 @@ public class Setting : IDisposable
         // parameters must be cleared first. Otherwise AddWithValue would add a second @value and
         // @name.
         sqlCmd.Parameters.Clear();
-        // The value is stored as text via string.Format, matching how ItemHasModify builds the
+        // The value is stored as text via string.Format, matching how ItemIsUnchanged builds the
         // string it compares. A float saved here reads back through Convert.ToSingle under the
         // same culture.
         sqlCmd.Parameters.AddWithValue("@value", string.Format("{0}", configValue));
