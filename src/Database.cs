@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Data;
-using System.Data.Odbc;
 using System.Data.SQLite;
 
 public class Database : IDisposable

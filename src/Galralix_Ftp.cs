@@ -31,12 +31,11 @@ partial class Galralix_Ftp : IDisposable
         m_Owner = Owner;
 
 
-        string Empty = "";
-        m_Ftp_Address = Empty;
+        m_Ftp_Address = "";
         // 21 is the standard FTP control port. Use SetFtpAddress to override it.
         m_Ftp_Port = 21;
-        m_UserName_Ftp = Empty;
-        m_Password_Ftp = Empty;
+        m_UserName_Ftp = "";
+        m_Password_Ftp = "";
 
         m_IsFtpPingOK = false;
         // -1 means no upload has started yet.

@@ -1,8 +1,4 @@
-using System.IO.Ports;
 using System.Collections.Generic;
-using System.Data.SQLite;
-using System.Data.Common;
-using System.Windows.Forms;
 
 /// <summary>
 /// Per-detector buffers of recent readings for the live chart, together with the highest valid
@@ -404,7 +400,7 @@ public class CachedDoserateDataForSmooth
         // Dividing by the buffer count is float division, so if no valid reading has ever been
         // stored for this detector since construction or Reset, the count is 0 and the smoothed
         // value becomes NaN rather than throwing.
-        m_ListDoserateDataFloat_Smooth[0] = (float)tempTotalValue / m_ListCaheDoserate_FloatData1.Count;
+        m_ListDoserateDataFloat_Smooth[0] = tempTotalValue / m_ListCaheDoserate_FloatData1.Count;
 
         if (ArrayDoserateFloat[1] < 4.2949675E+06)
         {
@@ -423,7 +419,7 @@ public class CachedDoserateDataForSmooth
             tempTotalValue += m_ListCaheDoserate_FloatData2[tempIndex0];
         }
 
-        m_ListDoserateDataFloat_Smooth[1] = (float)tempTotalValue / m_ListCaheDoserate_FloatData2.Count;
+        m_ListDoserateDataFloat_Smooth[1] = tempTotalValue / m_ListCaheDoserate_FloatData2.Count;
 
 
         if (ArrayDoserateFloat[2] < 4.2949675E+06)
@@ -443,7 +439,7 @@ public class CachedDoserateDataForSmooth
             tempTotalValue += m_ListCaheDoserate_FloatData3[tempIndex0];
         }
 
-        m_ListDoserateDataFloat_Smooth[2] = (float)tempTotalValue / m_ListCaheDoserate_FloatData3.Count;
+        m_ListDoserateDataFloat_Smooth[2] = tempTotalValue / m_ListCaheDoserate_FloatData3.Count;
 
         if (ArrayDoserateFloat[3] < 4.2949675E+06)
         {
@@ -462,7 +458,7 @@ public class CachedDoserateDataForSmooth
             tempTotalValue += m_ListCaheDoserate_FloatData4[tempIndex0];
         }
 
-        m_ListDoserateDataFloat_Smooth[3] = (float)tempTotalValue / m_ListCaheDoserate_FloatData4.Count;
+        m_ListDoserateDataFloat_Smooth[3] = tempTotalValue / m_ListCaheDoserate_FloatData4.Count;
 
         if (ArrayDoserateFloat[4] < 4.2949675E+06)
         {
@@ -481,7 +477,7 @@ public class CachedDoserateDataForSmooth
             tempTotalValue += m_ListCaheDoserate_FloatData5[tempIndex0];
         }
 
-        m_ListDoserateDataFloat_Smooth[4] = (float)tempTotalValue / m_ListCaheDoserate_FloatData5.Count;
+        m_ListDoserateDataFloat_Smooth[4] = tempTotalValue / m_ListCaheDoserate_FloatData5.Count;
 
 
         if (ArrayDoserateFloat[5] < 4.2949675E+06)
@@ -501,7 +497,7 @@ public class CachedDoserateDataForSmooth
             tempTotalValue += m_ListCaheDoserate_FloatData6[tempIndex0];
         }
 
-        m_ListDoserateDataFloat_Smooth[5] = (float)tempTotalValue / m_ListCaheDoserate_FloatData6.Count;
+        m_ListDoserateDataFloat_Smooth[5] = tempTotalValue / m_ListCaheDoserate_FloatData6.Count;
 
 
 
@@ -522,7 +518,7 @@ public class CachedDoserateDataForSmooth
             tempTotalValue += m_ListCaheDoserate_FloatData7[tempIndex0];
         }
 
-        m_ListDoserateDataFloat_Smooth[6] = (float)tempTotalValue / m_ListCaheDoserate_FloatData7.Count;
+        m_ListDoserateDataFloat_Smooth[6] = tempTotalValue / m_ListCaheDoserate_FloatData7.Count;
 
         
 
@@ -543,7 +539,7 @@ public class CachedDoserateDataForSmooth
             tempTotalValue += m_ListCaheDoserate_FloatData8[tempIndex0];
         }
 
-        m_ListDoserateDataFloat_Smooth[7] = (float)tempTotalValue / m_ListCaheDoserate_FloatData8.Count;
+        m_ListDoserateDataFloat_Smooth[7] = tempTotalValue / m_ListCaheDoserate_FloatData8.Count;
 
         
     }

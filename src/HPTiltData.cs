@@ -487,19 +487,15 @@ public partial class ReadDataItem
         // Each 32-bit reading is two registers with the high word first, e.g. registers 0x0012 and
         // 0x3456 give 0x00123456. The low word is taken unsigned, so 0x9000 stays 0x9000.
         temp = ((UInt32)(ReceiveDataItem[0])) << 16;
-        item.m_AngleX_Int = temp;
         item.m_AngleX_Int = (UInt32)(UInt16)(ReceiveDataItem[1]) | temp;
 
         temp = ((UInt32)(ReceiveDataItem[2])) << 16;
-        item.m_AngleY_Int = temp;
         item.m_AngleY_Int = (UInt32)(UInt16)(ReceiveDataItem[3]) | temp;
 
         temp = ((UInt32)(ReceiveDataItem[4])) << 16;
-        item.m_Temperature_Int = temp;
         item.m_Temperature_Int = (UInt32)(UInt16)(ReceiveDataItem[5]) | temp;
 
         temp = ((UInt32)(ReceiveDataItem[6])) << 16;
-        item.m_BatteryVoltage_Int = temp;
         item.m_BatteryVoltage_Int = (UInt32)(UInt16)(ReceiveDataItem[7]) | temp;
 
         item.m_VoltageFlag_Int = (UInt16)(ReceiveDataItem[8]);
@@ -539,19 +535,15 @@ public partial class ReadDataItem
         UInt32 temp;
 
         temp = ((UInt32)(ReceiveDataItem[0])) << 8;
-        item.m_AngleX_Int = temp;
         item.m_AngleX_Int = (UInt32)(ReceiveDataItem[1]) | temp;
 
         temp = ((UInt32)(ReceiveDataItem[2])) << 8;
-        item.m_AngleY_Int = temp;
         item.m_AngleY_Int = (UInt32)(ReceiveDataItem[3]) | temp;
 
         temp = ((UInt32)(ReceiveDataItem[4])) << 8;
-        item.m_Temperature_Int = temp;
         item.m_Temperature_Int = (UInt32)(ReceiveDataItem[5]) | temp;
 
         temp = ((UInt32)(ReceiveDataItem[6])) << 8;
-        item.m_BatteryVoltage_Int = temp;
         item.m_BatteryVoltage_Int = (UInt32)(ReceiveDataItem[7]) | temp;
 
         item.m_VoltageFlag_Int = (UInt16)(ReceiveDataItem[8]);
@@ -654,39 +646,38 @@ public partial class ReadDataItem
         float f1;
 		byte c1 = (byte)(IntValue & 0x0F);
 		IntValue >>= 4;
-		f1 = Convert.ToSingle(((int)(IntValue & 0x0f)) * 16 + c1) / 10000;
+		f1 = Convert.ToSingle((IntValue & 0x0f) * 16 + c1) / 10000;
 		IntValue >>= 4;
 
 		byte c2 = (byte)(IntValue & 0x0F);
 		IntValue >>= 4;
-		f1 = (float)(Convert.ToSingle(((int)(IntValue & 0x0f)) * 16 + c2) / 100.0 + f1);
+		f1 = (float)(Convert.ToSingle((IntValue & 0x0f) * 16 + c2) / 100.0 + f1);
 		IntValue >>= 4;
 
 		byte c3 = (byte)(IntValue & 0x0F);
 		IntValue >>= 4;
-		f1 += Convert.ToSingle(((int)(IntValue & 0x0f)) * 16 + c3) / 1;
+		f1 += Convert.ToSingle((IntValue & 0x0f) * 16 + c3);
 
         if (IsSignedData == true)
         {
             IntValue >>= 4;
-            f1 += Convert.ToSingle(((int)(IntValue & 0x0f)) * 100) / 1;
-            int Si = (int)((IntValue >> 4) & 0x0f);
+            f1 += Convert.ToSingle((IntValue & 0x0f) * 100);
+            int Sign = (IntValue >> 4) & 0x0f;
             float Flt;
-            if (Si == 0x00)
+            if (Sign == 0x00)
             {
-                Flt = Convert.ToSingle(f1);
+                Flt = f1;
             }
             else
             {
-                Flt = Convert.ToSingle(f1 * (-1));
+                Flt = f1 * (-1);
             }
             f1 = Flt;
         }
         else
         {
             IntValue >>= 4;
-            int i11 = (((int)(IntValue >> 4) & 0x0f) * 16 + (int)(IntValue & 0x0f)) * 100;
-            f1 += Convert.ToSingle(i11);
+            f1 += Convert.ToSingle((((IntValue >> 4) & 0x0f) * 16 + (IntValue & 0x0f)) * 100);
         }
 
 		return f1;
@@ -700,10 +691,10 @@ public partial class ReadDataItem
 	{
 		byte b1 = (byte)(IntValue & 0x0F);
 		IntValue >>= 4;
-		Int32 i1 = ((int)(IntValue & 0x0f)) * 16 + b1;
+		Int32 i1 = (IntValue & 0x0f) * 16 + b1;
 		IntValue >>= 4;
 
-		Int32 i2 = ((int)(IntValue >> 4) & 0x0f) * 16 + ((int)(IntValue & 0x0f));
+		Int32 i2 = ((IntValue >> 4) & 0x0f) * 16 + (IntValue & 0x0f);
 
 		return i2 * 256 + i1;
 	}
@@ -734,8 +725,7 @@ public partial class ReadDataItem
 
 		// The DateTime constructor throws ArgumentOutOfRangeException when any field is out of
 		// range, such as a month of 0 or above 12.
-		System.DateTime RTCTime = new DateTime(Date_Year, Date_Month, Date_Day, Date_Hours, Date_Minutes, Date_Seconds);
-		return RTCTime;
+		return new DateTime(Date_Year, Date_Month, Date_Day, Date_Hours, Date_Minutes, Date_Seconds);
 	}
 
 	/// <summary>

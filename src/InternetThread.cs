@@ -139,9 +139,8 @@ public partial class InternetThread : IDisposable
     {
         // Runs on a thread-pool thread, so the report is marshalled to the UI thread with
         // BeginInvoke. Owner must be a MainFrame or the cast throws.
-        object[] Params = new object[2];
         string m_ErrMsg = String.Format(m_SystemLanguage.m_ComThreadLanguage.m_ComFailure_Internet, m_GateWayID);
-        Params = new object[] { m_ErrMsg, m_GateWayID };
+        object[] Params = new object[] { m_ErrMsg, m_GateWayID };
         m_Owner.BeginInvoke(((MainFrame)m_Owner).Thread_SerialPort_ComError, Params);
 
         // One-shot: the timer stops itself before disconnecting, so the failure is reported once
@@ -200,8 +199,7 @@ public partial class InternetThread : IDisposable
         wsmbtControl1.Close();
         m_IsConnected = false;
 
-        object[] Params = new object[2];
-        Params = new object[] { m_SystemLanguage.m_ComThreadLanguage.m_Server_Stop, m_GateWayID };
+        object[] Params = new object[] { m_SystemLanguage.m_ComThreadLanguage.m_Server_Stop, m_GateWayID };
         m_Owner.BeginInvoke(((MainFrame)m_Owner).Thread_Server_StateChange, Params);
 
         return m_IsConnected;
@@ -232,8 +230,7 @@ public partial class InternetThread : IDisposable
     public Byte[] SerialPortReadLaserData()
     {
         // Returns a fresh zeroed 19-byte buffer; nothing is read from the device here.
-        Byte[] _ReceiveBuf = new byte[19];
-        return _ReceiveBuf;
+        return new byte[19];
     }
 
     /// <summary>
@@ -288,7 +285,7 @@ public partial class InternetThread : IDisposable
         }
         string InternalMsg = m_Error_Order + m_Error_Switch;
 
-        if ((Byte)State == 0)
+        if (State == 0)
         {
             PrintErrorMSG("激光开关失败！：" + InternalMsg, true);
         }
@@ -349,7 +346,7 @@ public partial class InternetThread : IDisposable
         }
         string InternalMsg = m_Error_Order + m_Error_Switch;
 
-        if ((Byte)State == 0)
+        if (State == 0)
         {
             PrintErrorMSG("激光开关失败！：" + InternalMsg, true);
         }
@@ -400,7 +397,7 @@ public partial class InternetThread : IDisposable
         }
         string InternalMsg = m_Error_Order + m_Error_Switch;
 
-        if ((Byte)State == 0)
+        if (State == 0)
         {
             PrintErrorMSG("激光开关失败！：" + InternalMsg, true);
         }
@@ -466,7 +463,7 @@ public partial class InternetThread : IDisposable
         }
         string InternalMsg = m_Error_Power + m_Error_Filter;
 
-        if ((Byte)State == 0)
+        if (State == 0)
         {
             PrintErrorMSG("调档失败～！：" + InternalMsg, true);
         }

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using System.IO;
 
-using Microsoft.VisualC;
-
 
 //其他弹窗提示
 public class OtherMSGStrLanguage

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 
 using System.Threading;
-using System.Windows.Forms;
 using DrabeZo;
 
 
@@ -70,8 +68,8 @@ public partial class SerialThread : IDisposable
         this.m_FirstReadInterval = FirstReadInterval;
         // Same rule as the poll period, but in Single so fractional minutes work. For example, 0.5
         // min with 10 detectors gives 30000 - 1000 = 29000.
-        this.m_FirstReadIntervalMilSecond = (System.Convert.ToSingle(FirstReadInterval * 60 * 1000) - (System.Convert.ToSingle(DetectorCount * 100)));
-        if (this.m_FirstReadIntervalMilSecond <= 0) this.m_FirstReadIntervalMilSecond = System.Convert.ToSingle(FirstReadInterval * 60 * 1000);
+        this.m_FirstReadIntervalMilSecond = (FirstReadInterval * 60 * 1000) - (DetectorCount * 100);
+        if (this.m_FirstReadIntervalMilSecond <= 0) this.m_FirstReadIntervalMilSecond = FirstReadInterval * 60 * 1000;
         if (defsetting.GetTestModeEnabled() == 1)
         {
             this.m_TestModeEnabled = true;
@@ -97,13 +95,11 @@ public partial class SerialThread : IDisposable
         // failure and stops the thread.
         this.m_TimerDelayMilSeconds = 15000;
 
-        System.Threading.TimerCallback TimerDelayHandler = new TimerCallback(OnTimerDelay);
-        // A due time of -1 creates the timer disarmed. Change(-1, period) is used throughout to
-        // disarm it again.
-        this.m_TimerDelay = new System.Threading.Timer(TimerDelayHandler, null, -1, m_TimerDelayMilSeconds);
+        // A due time of Timeout.Infinite creates the timer disarmed. Change(Timeout.Infinite,
+        // period) is used throughout to disarm it again.
+        this.m_TimerDelay = new System.Threading.Timer(OnTimerDelay, null, Timeout.Infinite, m_TimerDelayMilSeconds);
 
-        TimerCallback TimerReadIntervalHandler = new TimerCallback(OnTimerReadInterval);
-        this.m_TimerReadInterval = new System.Threading.Timer(TimerReadIntervalHandler, null, -1, m_ReadIntervalMilSecond);
+        this.m_TimerReadInterval = new System.Threading.Timer(OnTimerReadInterval, null, Timeout.Infinite, m_ReadIntervalMilSecond);
 
         //Verify License:
         if (!wsmbsControl1.LicenseKey("YOUR_WSMBS_LICENSE_KEY"))
@@ -185,7 +181,7 @@ public partial class SerialThread : IDisposable
         MainFrame form = (MainFrame)m_Owner;
         m_Owner.BeginInvoke(form.Thread_SerialPort_ComError, objArray);
         // Disarm first so a slow Stop cannot see the watchdog fire again.
-        m_TimerDelay.Change(-1, m_TimerDelayMilSeconds);
+        m_TimerDelay.Change(Timeout.Infinite, m_TimerDelayMilSeconds);
         // Stop sleeps and joins on this timer thread, not on the UI thread.
         this.Stop();
 
@@ -196,7 +192,7 @@ public partial class SerialThread : IDisposable
     {
         // Only raises the pre-read flag. The timer is then disarmed, so it fires once per arming.
         m_IsPreRead = true;
-        m_TimerReadInterval.Change(-1, m_ReadIntervalMilSecond);
+        m_TimerReadInterval.Change(Timeout.Infinite, m_ReadIntervalMilSecond);
     }
 
     //Public methods:
@@ -215,9 +211,9 @@ public partial class SerialThread : IDisposable
     }
     public void Stop()
     {
-        m_TimerDelay.Change(-1, m_TimerDelayMilSeconds);
+        m_TimerDelay.Change(Timeout.Infinite, m_TimerDelayMilSeconds);
         IsSendingParamCMD = true;
-        m_TimerReadInterval.Change(-1, m_ReadIntervalMilSecond);
+        m_TimerReadInterval.Change(Timeout.Infinite, m_ReadIntervalMilSecond);
         m_IsPreRead = false;
         // The thread is told to stop before the wait, and the port is closed only once the thread
         // has ended, after its last request.
@@ -237,7 +233,7 @@ public partial class SerialThread : IDisposable
     }
     public void SerialPortClose()
     {
-        m_TimerDelay.Change(-1, m_TimerDelayMilSeconds);
+        m_TimerDelay.Change(Timeout.Infinite, m_TimerDelayMilSeconds);
         this.m_StopFlag = true;
 
         //真正等待執行緒結束：：：：：
@@ -275,7 +271,7 @@ public partial class SerialThread : IDisposable
             {
                 this.m_IsFirstData = false;
                 this.m_IsPreRead = false;
-                this.m_TimerReadInterval.Change((int)this.m_FirstReadIntervalMilSecond, -1);
+                this.m_TimerReadInterval.Change((int)this.m_FirstReadIntervalMilSecond, Timeout.Infinite);
             }
             if (!this.m_IsPreRead)
             {
@@ -299,7 +295,7 @@ public partial class SerialThread : IDisposable
 
             if (!this.m_StopFlag)
             {
-                this.m_TimerReadInterval.Change(this.m_ReadIntervalMilSecond, -1);
+                this.m_TimerReadInterval.Change(this.m_ReadIntervalMilSecond, Timeout.Infinite);
                 PrintErrorMSG(string.Format("m_ReadIntervalMilSecond = {0} ms", this.m_ReadIntervalMilSecond), false);
             }
         }
@@ -309,9 +305,9 @@ public partial class SerialThread : IDisposable
     private void ReadDetector(int DetectorID)
     {
         short[] Registers = new short[17];
-        this.m_TimerDelay.Change(this.m_TimerDelayMilSeconds, -1);
+        this.m_TimerDelay.Change(this.m_TimerDelayMilSeconds, Timeout.Infinite);
         WSMBS.Result result = this.wsmbsControl1.ReadHoldingRegisters((byte)DetectorID, 0, 17, Registers);
-        this.m_TimerDelay.Change(-1, this.m_TimerDelayMilSeconds);
+        this.m_TimerDelay.Change(Timeout.Infinite, this.m_TimerDelayMilSeconds);
 
         int DetectorIDIndex = DetectorID - 1;
         DetectorStatusItem StatusItem = this.m_ListDetectorStatusItem[DetectorIDIndex];
@@ -390,7 +386,7 @@ public partial class SerialThread : IDisposable
     {
         for (int i = 0; i < m_ListDetectorStatusItem.Count; i++)
         {
-            DetectorStatusItem m_DetectorStatusItem = (DetectorStatusItem)m_ListDetectorStatusItem[i];
+            DetectorStatusItem m_DetectorStatusItem = m_ListDetectorStatusItem[i];
 
             m_DetectorStatusItem.m_Status_Offline_Count = 0;
             m_DetectorStatusItem.m_Status_Busy_Count = 0;
@@ -434,7 +430,7 @@ public partial class SerialThread : IDisposable
         if (m_StopFlag == false)
         {
             m_IsPreRead = true;
-            m_TimerReadInterval.Change(-1, m_ReadIntervalMilSecond);
+            m_TimerReadInterval.Change(Timeout.Infinite, m_ReadIntervalMilSecond);
         }
 
         this.m_ReadInterval = ValueParam;
@@ -462,7 +458,7 @@ public partial class SerialThread : IDisposable
         if (m_StopFlag == false)
         {
             m_IsPreRead = true;
-            m_TimerReadInterval.Change(-1, m_ReadIntervalMilSecond);
+            m_TimerReadInterval.Change(Timeout.Infinite, m_ReadIntervalMilSecond);
         }
 
         this.m_DetectorCount = ValueParam;
@@ -498,7 +494,7 @@ public partial class SerialThread : IDisposable
         if (this.m_StopFlag == false)
         {
             this.m_IsPreRead = true;
-            this.m_TimerReadInterval.Change(-1, m_ReadIntervalMilSecond);
+            this.m_TimerReadInterval.Change(Timeout.Infinite, m_ReadIntervalMilSecond);
         }
 
         this.m_ReadIntervalMilSecond = (m_ReadInterval * 60 * 1000) - (m_DetectorCount * 100);
@@ -515,14 +511,14 @@ public partial class SerialThread : IDisposable
         if (m_StopFlag == false)
         {
             m_IsPreRead = true;
-            m_TimerReadInterval.Change(-1, m_ReadIntervalMilSecond);
+            m_TimerReadInterval.Change(Timeout.Infinite, m_ReadIntervalMilSecond);
         }
 
         // The next data is treated as first data again, so the new first interval can apply.
         m_IsFirstData = true;
         m_FirstReadInterval = ValueParam;
-        m_FirstReadIntervalMilSecond = System.Convert.ToSingle(System.Convert.ToSingle(ValueParam) * 60 * 1000) - (System.Convert.ToSingle(m_DetectorCount * 100));
-        if (m_FirstReadIntervalMilSecond <= 0) m_FirstReadIntervalMilSecond = System.Convert.ToSingle(ValueParam) * 60 * 1000;
+        m_FirstReadIntervalMilSecond = (ValueParam * 60 * 1000) - (m_DetectorCount * 100);
+        if (m_FirstReadIntervalMilSecond <= 0) m_FirstReadIntervalMilSecond = ValueParam * 60 * 1000;
         if (this.m_Setting.GetTestModeEnabled() == 1)
         {
             this.m_TestModeEnabled = true;

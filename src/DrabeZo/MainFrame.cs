@@ -3,16 +3,11 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.SQLite;
-using System.Drawing.Drawing2D;
 using System.Drawing;
 using System.Threading;
-using System.Runtime.InteropServices;
 using System.IO;
-using System.Resources;
 using System.Net;
-using Microsoft.VisualC;
 using AxiPlotLibrary;
-using System.Runtime.ExceptionServices;
 using System.ComponentModel;
 using WatchLoadBinding;
 
@@ -567,10 +562,8 @@ namespace DrabeZo
         {
             int GateWayID_Index;
 
-            int TempValue;
             bool TempState;
 
-            Setting TempSetting;
 
             using (AdvSettingDlg dlg = new AdvSettingDlg())
             {
@@ -595,37 +588,32 @@ namespace DrabeZo
                     }
 
                     //设置是否启动测试模式
-                    TempSetting = m_Setting;
-                    TempState = TempSetting.GetTestModeEnabled() == 1;
+                    TempState = m_Setting.GetTestModeEnabled() == 1;
                     // Test mode is re-sent to the threads when it is toggled, or when it stays on
                     // and its interval changed.
-                    if (m_TestModeEnabled != TempState || (m_TestModeEnabled == true && m_ReadIntervalTestMode != TempSetting.GetReadIntervalTestMode()))
+                    if (m_TestModeEnabled != TempState || (m_TestModeEnabled == true && m_ReadIntervalTestMode != m_Setting.GetReadIntervalTestMode()))
                     {
                         m_TestModeEnabled = TempState;
-                        m_ReadIntervalTestMode = TempSetting.GetReadIntervalTestMode();
+                        m_ReadIntervalTestMode = m_Setting.GetReadIntervalTestMode();
                         m_SerialThread.SetTestModeEnabled(TempState);
                         m_InternetThread.SetTestModeEnabled(m_TestModeEnabled);
                     }
 
-                    TempSetting = m_Setting;
-                    if (m_NodeCount != TempSetting.GetNodeCount())
+                    if (m_NodeCount != m_Setting.GetNodeCount())
                     {
-                        TempValue = TempSetting.GetNodeCount();
-                        m_NodeCount = TempValue;
-                        m_SerialThread.SetDetectorCount(TempValue);
+                        m_NodeCount = m_Setting.GetNodeCount();
+                        m_SerialThread.SetDetectorCount(m_NodeCount);
                         m_InternetThread.SetDetectorCount(m_NodeCount);
                         SetupRecordList();//设置dataGridView
                     }
 
-                    TempSetting = m_Setting;
-                    if (m_CacheDataCount != TempSetting.GetCacheDataCount())
+                    if (m_CacheDataCount != m_Setting.GetCacheDataCount())
                     {
-                        m_CacheDataCount = TempSetting.GetCacheDataCount();
+                        m_CacheDataCount = m_Setting.GetCacheDataCount();
                         // Every per-gateway cache list gets the new cache size.
                         for (GateWayID_Index = 0; GateWayID_Index < m_ListCachedDataItemList.Count; GateWayID_Index++)
                         {
-                            int TempParam = m_CacheDataCount;
-                            m_ListCachedDataItemList[GateWayID_Index].m_CacheDataCount = TempParam;
+                            m_ListCachedDataItemList[GateWayID_Index].m_CacheDataCount = m_CacheDataCount;
                         }
                     }
 
@@ -633,15 +621,13 @@ namespace DrabeZo
                     //先判断是否串口模式下端口或者波特率变化
                     //如果是串口模式
 
-                    TempSetting = m_Setting;
-                    TempValue = m_Com_Type;
                     // If the comm type is unchanged, only port, baud, IP or interval changes are
                     // applied, with a disconnect and reconnect if a link is up. A changed comm
                     // type needs an application restart.
-                    if (TempValue == TempSetting.GetComType())
+                    if (m_Com_Type == m_Setting.GetComType())
                     {
 
-                        if (TempValue == 0)
+                        if (m_Com_Type == 0)
                         {
                             if ((m_Setting.GetPortNameSerialPort() != m_SerialThread.GetPortName()) || (m_Setting.GetBaudRateSerialPort() != m_SerialThread.GetBaudRate()))
                             {
@@ -649,52 +635,44 @@ namespace DrabeZo
                                 {
                                     OnBtnDisConnectDeviceClick(null, null);
 
-                                    TempSetting = m_Setting;
-                                    m_SerialThread.SetParam(TempSetting.GetPortNameSerialPort(), TempSetting.GetBaudRateSerialPort());
+                                    m_SerialThread.SetParam(m_Setting.GetPortNameSerialPort(), m_Setting.GetBaudRateSerialPort());
 
-                                    TempSetting = m_Setting;
-                                    if (m_ReadInterval != TempSetting.GetReadInterval())
+                                    if (m_ReadInterval != m_Setting.GetReadInterval())
                                     {
-                                        TempValue = TempSetting.GetReadInterval();
-                                        m_ReadInterval = TempValue;
-                                        m_SerialThread.SetReadInterval(TempValue);
+                                        m_ReadInterval = m_Setting.GetReadInterval();
+                                        m_SerialThread.SetReadInterval(m_ReadInterval);
                                     }
 
                                     OnBtnConnectDeviceClick(null, null);
                                 }
                                 else
                                 {
-                                    TempSetting = m_Setting;
-                                    m_SerialThread.SetParam(TempSetting.GetPortNameSerialPort(), TempSetting.GetBaudRateSerialPort());
+                                    m_SerialThread.SetParam(m_Setting.GetPortNameSerialPort(), m_Setting.GetBaudRateSerialPort());
                                     m_SerialThread.SetReadInterval(m_ReadInterval);
                                 }
                             }
                         }
                         else
                         {
-                            if ((TempSetting.GetDeviceIP() != m_InternetThread.GetDeviceIP()) || (m_Setting.GetDevicePort() != m_InternetThread.GetDevicePort()))
+                            if ((m_Setting.GetDeviceIP() != m_InternetThread.GetDeviceIP()) || (m_Setting.GetDevicePort() != m_InternetThread.GetDevicePort()))
                             {
                                 if (m_InternetThread.IsConnected())
                                 {
                                     OnBtnDisConnectDeviceClick(null, null);
 
-                                    TempSetting = m_Setting;
-                                    m_InternetThread.SetInternetParam(TempSetting.GetDeviceIP(), TempSetting.GetDevicePort());
+                                    m_InternetThread.SetInternetParam(m_Setting.GetDeviceIP(), m_Setting.GetDevicePort());
 
-                                    TempSetting = m_Setting;
-                                    if (m_ReadInterval != TempSetting.GetReadInterval())
+                                    if (m_ReadInterval != m_Setting.GetReadInterval())
                                     {
-                                        TempValue = TempSetting.GetReadInterval();
-                                        m_ReadInterval = TempValue;
-                                        m_InternetThread.SetReadInterval(TempValue);
+                                        m_ReadInterval = m_Setting.GetReadInterval();
+                                        m_InternetThread.SetReadInterval(m_ReadInterval);
                                     }
 
                                     OnBtnConnectDeviceClick(null, null);
                                 }
                                 else
                                 {
-                                    TempSetting = m_Setting;
-                                    m_InternetThread.SetInternetParam(TempSetting.GetDeviceIP(), TempSetting.GetDevicePort());
+                                    m_InternetThread.SetInternetParam(m_Setting.GetDeviceIP(), m_Setting.GetDevicePort());
                                     m_InternetThread.SetReadInterval(m_ReadInterval);
                                 }
                             }
@@ -718,29 +696,25 @@ namespace DrabeZo
                         }
                     }
                     //读取\重连延时时间适时变更
-                    TempSetting = m_Setting;
-                    if (m_ReadInterval != TempSetting.GetReadInterval())
+                    if (m_ReadInterval != m_Setting.GetReadInterval())
                     {
-                        TempValue = TempSetting.GetReadInterval();
-                        m_ReadInterval = TempValue;
-                        m_SerialThread.SetReadInterval(TempValue);
+                        m_ReadInterval = m_Setting.GetReadInterval();
+                        m_SerialThread.SetReadInterval(m_ReadInterval);
                         m_InternetThread.SetReadInterval(m_ReadInterval);
                     }
 
 
                     //Ftp 参数修改
-                    TempSetting = m_Setting;
                     if (m_Ftp_Address != m_Setting.GetFtpAddress() ||
-                        m_Ftp_Port != TempSetting.GetFtpPort() ||
-                        m_UserName_Ftp != TempSetting.GetUserName_Ftp() ||
+                        m_Ftp_Port != m_Setting.GetFtpPort() ||
+                        m_UserName_Ftp != m_Setting.GetUserName_Ftp() ||
                         m_Password_Ftp != m_Setting.GetPassword_Ftp()
                         )
                     {
-                        TempSetting = m_Setting;
-                        m_Ftp_Address = TempSetting.GetFtpAddress();
-                        m_Ftp_Port = TempSetting.GetFtpPort();
-                        m_UserName_Ftp = TempSetting.GetUserName_Ftp();
-                        m_Password_Ftp = TempSetting.GetPassword_Ftp();
+                        m_Ftp_Address = m_Setting.GetFtpAddress();
+                        m_Ftp_Port = m_Setting.GetFtpPort();
+                        m_UserName_Ftp = m_Setting.GetUserName_Ftp();
+                        m_Password_Ftp = m_Setting.GetPassword_Ftp();
                     }
 
                     //自动定时启动\停止 Ftp上传功能
@@ -752,12 +726,11 @@ namespace DrabeZo
                         m_StartUpLoadTime = DateTime.Parse(currentTime.ToString("yyyy-MM-dd") + " " + strTime);
                     }
 
-                    TempSetting = m_Setting;
-                    if (m_UpLoadInterval != TempSetting.GetUpLoadInterval())
+                    if (m_UpLoadInterval != m_Setting.GetUpLoadInterval())
                     {
-                        m_UpLoadInterval = TempSetting.GetUpLoadInterval();
+                        m_UpLoadInterval = m_Setting.GetUpLoadInterval();
                     }
-                    if (TempSetting.GetAutoUpLoadDataEnabled() != 1)
+                    if (m_Setting.GetAutoUpLoadDataEnabled() != 1)
                     {
                         m_AutoUpLoadDataEnabled = false;
                         // Turning auto-upload off also resets m_IsFirstUpload, so re-enabling it
@@ -780,8 +753,7 @@ namespace DrabeZo
                         Timer_AutoUpload.Start();
                     }
 
-                    TempSetting = m_Setting;
-                    if (TempSetting.GetUpLoadFileType_DB() == 0 && TempSetting.GetUpLoadFileType_CSV() == 0)
+                    if (m_Setting.GetUpLoadFileType_DB() == 0 && m_Setting.GetUpLoadFileType_CSV() == 0)
                     {
                         TSBtnUpLoadToFtp.Visible = false;
                     }
@@ -825,9 +797,9 @@ namespace DrabeZo
                 {
                     // m_IsConnectedSerialPort follows the open result. The worker starts only
                     // after the port has opened.
-                    byte IsConnected = (byte)((m_SerialThread.SerialPortOpen()) ? 1 : 0);
-                    m_IsConnectedSerialPort = IsConnected != 0;
-                    if (IsConnected != 0)
+                    bool IsConnected = m_SerialThread.SerialPortOpen();
+                    m_IsConnectedSerialPort = IsConnected;
+                    if (IsConnected)
                     {
 
                         m_SerialThread.Run();
@@ -839,8 +811,7 @@ namespace DrabeZo
                     }
                     else
                     {
-                        Setting TempSetting = m_Setting;
-                        SetStatusLabelText(string.Format(m_SystemLanguage.m_OtherMSGStrLanguage.m_ComFailure_SerialPort, TempSetting.GetPortNameSerialPort(), TempSetting.GetBaudRateSerialPort()), 1);
+                        SetStatusLabelText(string.Format(m_SystemLanguage.m_OtherMSGStrLanguage.m_ComFailure_SerialPort, m_Setting.GetPortNameSerialPort(), m_Setting.GetBaudRateSerialPort()), 1);
 
                     }
                 }
@@ -850,18 +821,16 @@ namespace DrabeZo
             {
                 //以网口模式开启
                 m_IsInternetConnected = m_InternetThread.ConnectDevice();
-                InternetThread TempInternetThread = m_InternetThread;
-                if (TempInternetThread.IsConnected())
+                if (m_InternetThread.IsConnected())
                 {
-                    TempInternetThread.Run();
+                    m_InternetThread.Run();
                     SetConnectBtnEnable(false);
                     m_IsFirstDataReceive = true;
                     
                 }
                 else
                 {
-                    Setting TempSetting = m_Setting;
-                    SetStatusLabelText(string.Format(m_SystemLanguage.m_OtherMSGStrLanguage.m_ComFailure_Internet, TempSetting.GetDeviceIP(), TempSetting.GetDevicePort()), 1);
+                    SetStatusLabelText(string.Format(m_SystemLanguage.m_OtherMSGStrLanguage.m_ComFailure_Internet, m_Setting.GetDeviceIP(), m_Setting.GetDevicePort()), 1);
 
                 }
             }
@@ -874,7 +843,6 @@ namespace DrabeZo
         /// </summary>
         private void OnBtnDisConnectDeviceClick(object sender, EventArgs e)
         {
-            Setting TempSetting;
             string strInfo;
 
             DoClosed();
@@ -889,8 +857,7 @@ namespace DrabeZo
                 strInfo = "";
                 if (m_Com_Type == 0)
                 {
-                    TempSetting = m_Setting;
-                    strInfo = strInfo + string.Format(m_SystemLanguage.m_OtherMSGStrLanguage.m_ComFailure_SerialPort, TempSetting.GetPortNameSerialPort(), TempSetting.GetBaudRateSerialPort());
+                    strInfo = strInfo + string.Format(m_SystemLanguage.m_OtherMSGStrLanguage.m_ComFailure_SerialPort, m_Setting.GetPortNameSerialPort(), m_Setting.GetBaudRateSerialPort());
 
                     using (MyMessageBox MyMsgBox = new MyMessageBox())
                     {
@@ -899,16 +866,14 @@ namespace DrabeZo
                 }
                 else
                 {
-                    TempSetting = m_Setting;
-                    strInfo = strInfo + string.Format(m_SystemLanguage.m_OtherMSGStrLanguage.m_ComFailure_Internet, TempSetting.GetDeviceIP(), TempSetting.GetDevicePort());
+                    strInfo = strInfo + string.Format(m_SystemLanguage.m_OtherMSGStrLanguage.m_ComFailure_Internet, m_Setting.GetDeviceIP(), m_Setting.GetDevicePort());
 
                     SetStatusLabelText(strInfo, 1);
-                    TempSetting = m_Setting;
 
                     // Reconnect is started only when AutoReconnect is 1 and ReconnectCount is
                     // above 0. Stop then Start restarts the 9 s TimerStartReconnect countdown
                     // instead of leaving an earlier one running.
-                    if (TempSetting.GetAutoReconnect() == 1 && TempSetting.GetReconnectCount() > 0)
+                    if (m_Setting.GetAutoReconnect() == 1 && m_Setting.GetReconnectCount() > 0)
                     {
                         TimerStartReconnect.Stop();
                         TimerStartReconnect.Start();
@@ -932,7 +897,6 @@ namespace DrabeZo
         private void ReConnectDevice()
         {
             string strInfo;
-            Setting TempSetting;
 
             if (m_IsReconnect)
             {
@@ -942,10 +906,9 @@ namespace DrabeZo
                 {
                     //以网口模式开启
                     m_IsInternetConnected = m_InternetThread.ConnectDevice();
-                    InternetThread TempInternetThread = m_InternetThread;
-                    if(TempInternetThread.IsConnected())
+                    if(m_InternetThread.IsConnected())
                     {
-                        TempInternetThread.Run();
+                        m_InternetThread.Run();
                         SetConnectBtnEnable(false);
                         m_IsFirstDataReceive = true;
                         // A successful reconnect ends the run and clears the counter.
@@ -961,13 +924,11 @@ namespace DrabeZo
                             strInfo = "";
                             if (m_Com_Type == 0)
                             {
-                                TempSetting = m_Setting;
-                                strInfo = strInfo + string.Format(m_SystemLanguage.m_OtherMSGStrLanguage.m_ComFailure_SerialPort, TempSetting.GetPortNameSerialPort(), TempSetting.GetBaudRateSerialPort());
+                                strInfo = strInfo + string.Format(m_SystemLanguage.m_OtherMSGStrLanguage.m_ComFailure_SerialPort, m_Setting.GetPortNameSerialPort(), m_Setting.GetBaudRateSerialPort());
                             }
                             else
                             {
-                                TempSetting = m_Setting;
-                                strInfo = strInfo + string.Format(m_SystemLanguage.m_OtherMSGStrLanguage.m_ComFailure_Internet, TempSetting.GetDeviceIP(), TempSetting.GetDevicePort());
+                                strInfo = strInfo + string.Format(m_SystemLanguage.m_OtherMSGStrLanguage.m_ComFailure_Internet, m_Setting.GetDeviceIP(), m_Setting.GetDevicePort());
                             }
                             SetStatusLabelText(strInfo, 1);
 
@@ -994,7 +955,7 @@ namespace DrabeZo
         /// </summary>
         private void OnBtnSimpleChineseClick(object sender, EventArgs e)
         {
-            if ((int)m_LanguageType != (int)LanguageType.Chinese_Simple)
+            if (m_LanguageType != LanguageType.Chinese_Simple)
             {
                 m_LanguageType = LanguageType.Chinese_Simple;
                 MenuBtnSimpleChinese.Checked = true;
@@ -1135,10 +1096,9 @@ namespace DrabeZo
         private void DoStopInternet()
         {
 
-            InternetThread TempInternetThread = m_InternetThread;
-                if (TempInternetThread.IsConnected())
+                if (m_InternetThread.IsConnected())
                 {
-                TempInternetThread.DisConnect();
+                m_InternetThread.DisConnect();
                 }
             m_IsInternetConnected = false;
 
@@ -1150,7 +1110,6 @@ namespace DrabeZo
         /// </summary>
         private void OnEventSerialPortComError(string ErrorStr, int GateWayID)
         {
-            Setting TempSetting;
             string temStr;
 
             using (MyMessageBox MyMsgBox = new MyMessageBox())
@@ -1160,13 +1119,11 @@ namespace DrabeZo
                 temStr = "";
                 if (m_Com_Type == 0)
                 {
-                    TempSetting = m_Setting;
-                    temStr = temStr + string.Format(m_SystemLanguage.m_OtherMSGStrLanguage.m_ComFailure_SerialPort, TempSetting.GetPortNameSerialPort(), TempSetting.GetBaudRateSerialPort());
+                    temStr = temStr + string.Format(m_SystemLanguage.m_OtherMSGStrLanguage.m_ComFailure_SerialPort, m_Setting.GetPortNameSerialPort(), m_Setting.GetBaudRateSerialPort());
                 }
                 else
                 {
-                    TempSetting = m_Setting;
-                    temStr = temStr + string.Format(m_SystemLanguage.m_OtherMSGStrLanguage.m_ComFailure_Internet, TempSetting.GetDeviceIP(), TempSetting.GetDevicePort());
+                    temStr = temStr + string.Format(m_SystemLanguage.m_OtherMSGStrLanguage.m_ComFailure_Internet, m_Setting.GetDeviceIP(), m_Setting.GetDevicePort());
                 }
 
                 SetStatusLabelText(temStr,1);
@@ -1176,7 +1133,7 @@ namespace DrabeZo
         /// <summary>
         /// 打印出串口相关的错误信息
         /// </summary>
-        private void OnEventErrorPrint(string ErrorMSG, [MarshalAs(UnmanagedType.U1)] bool IsErrorMSG)
+        private void OnEventErrorPrint(string ErrorMSG, bool IsErrorMSG)
         {
             WriteLogToTXTFile(ErrorMSG);
 
@@ -1304,7 +1261,7 @@ namespace DrabeZo
         {
             // This is how many max/min samples the Y-axis history keeps. For example, with
             // PlotXDataCount 2880 and m_ReadInterval 1: 2880/1440/1 = 2, plus 2 gives 4 samples.
-            int CalculateCount = Convert.ToInt32(m_Setting.GetPlotXDataCount() * 1/1440.0 / m_ReadInterval) + 2;
+            int CalculateCount = Convert.ToInt32(m_Setting.GetPlotXDataCount() / 1440.0 / m_ReadInterval) + 2;
 
             m_ListMaxValue.Add(MaxValue);
             m_ListMinValue.Add(MinValue);
@@ -1394,7 +1351,7 @@ namespace DrabeZo
                 }
                 }
         }
-        private void SetConnectBtnEnable([MarshalAs(UnmanagedType.U1)] bool ParamEnable)
+        private void SetConnectBtnEnable(bool ParamEnable)
         {
             ////连接Device按钮
             this.tspbtnConnectDevice.Enabled = ParamEnable;
@@ -1503,7 +1460,7 @@ namespace DrabeZo
 
         }
 
-        private void OnThread_ManulControl_StartMotor(int MotorSteps, int MotorDirection, [MarshalAs(UnmanagedType.U1)] bool DirectionChanged)
+        private void OnThread_ManulControl_StartMotor(int MotorSteps, int MotorDirection, bool DirectionChanged)
         {
         }
 
@@ -1523,7 +1480,7 @@ namespace DrabeZo
         {
         }
 
-        private void OnEventMotorPowerState([MarshalAs(UnmanagedType.U1)] bool MotorPowerState)
+        private void OnEventMotorPowerState(bool MotorPowerState)
         {
         }
 
@@ -1531,8 +1488,7 @@ namespace DrabeZo
         {
             m_IsUploadCompleted_DB = false;
             m_IsUploadCompleted_CSV = false;
-            Setting TempSetting = m_Setting;
-            if (TempSetting.GetUpLoadFileType_DB() == 0 && TempSetting.GetUpLoadFileType_CSV() == 0)
+            if (m_Setting.GetUpLoadFileType_DB() == 0 && m_Setting.GetUpLoadFileType_CSV() == 0)
             {
                 UpDateTSSL_UploadStatus("Nothing Upload to Server~!", 1);
                 return;
@@ -2058,24 +2014,23 @@ m_ListFileFullName_CSV.Add(TempPath +  "TestFile - 5.rar");
 
         private void CheckUploadStatus()
         {
-            Setting TempSetting = m_Setting;
             // "Finished" is reported only when every enabled file type has reported completion. If
             // both are enabled, both flags are needed.
-            if (TempSetting.GetUpLoadFileType_DB() == 1 && TempSetting.GetUpLoadFileType_CSV() == 1)
+            if (m_Setting.GetUpLoadFileType_DB() == 1 && m_Setting.GetUpLoadFileType_CSV() == 1)
             {
                 if (m_IsUploadCompleted_DB && m_IsUploadCompleted_CSV)
                 {
                     UpDateTSSL_UploadStatus("UpLoad Operation Finished !", 0);
                 }
             }
-            else if (TempSetting.GetUpLoadFileType_DB() == 1)
+            else if (m_Setting.GetUpLoadFileType_DB() == 1)
             {
                 if (m_IsUploadCompleted_DB)
                 {
                     UpDateTSSL_UploadStatus("UpLoad Operation Finished !", 0);
                 }
             }
-            else if (TempSetting.GetUpLoadFileType_CSV() == 1)
+            else if (m_Setting.GetUpLoadFileType_CSV() == 1)
             {
                 if (m_IsUploadCompleted_CSV)
                 {
@@ -2099,8 +2054,7 @@ m_ListFileFullName_CSV.Add(TempPath +  "TestFile - 5.rar");
             //记录最后一次自动上传时间
             if (Msg.Contains("UpLoad Operation Finished !"))
             {
-                DateTime TempTime = DateTime.Now;
-                m_LastAutoUpLoadTime = TempTime;
+                m_LastAutoUpLoadTime = DateTime.Now;
                 m_LastAutoUpLoadTimeStr = m_LastAutoUpLoadTime.ToString("yyyy-MM-dd HH:mm:ss");
                 TSSL_LastUploadTime.Text = "Last Success Time Of Data Upload：" + m_LastAutoUpLoadTimeStr;
             }
@@ -3220,8 +3174,7 @@ m_ListFileFullName_CSV.Add(TempPath +  "TestFile - 5.rar");
             }
         }
 
-        [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected override void Dispose(bool disposing)
         {
             // Components are disposed first. The finally block still runs the base dispose if that
             // throws.

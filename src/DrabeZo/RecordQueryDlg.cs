@@ -153,8 +153,7 @@ namespace DrabeZo
             m_ListCachedDataItemList = new List<CachedDataItemList>();
             for (int i = 0; i < m_setting.GetNodeCount(); i++)
             {
-                CachedDataItemList CachedDataItemListItem=new CachedDataItemList();
-                this.m_ListCachedDataItemList.Add(CachedDataItemListItem);
+                this.m_ListCachedDataItemList.Add(new CachedDataItemList());
             }
             
             SetupLanguage();
@@ -180,11 +179,9 @@ namespace DrabeZo
             m_GridSelectIndex = -1;
             // Parse with only a time yields today at midnight. The begin time therefore starts at
             // the start of the day, and the end time starts at the current moment.
-            DateTime BeginTime = DateTime.Parse("0:00:00");
-            dateTimePicker_BeginTime.Value = BeginTime;
+            dateTimePicker_BeginTime.Value = DateTime.Parse("0:00:00");
             
-            DateTime EndTime = System.DateTime.Now;
-            dateTimePicker_EndTime.Value = EndTime;
+            dateTimePicker_EndTime.Value = System.DateTime.Now;
             
             toolStripStatusLabel1.Text = "";
             toolStripProgressBar1.Visible = false;
@@ -311,7 +308,7 @@ namespace DrabeZo
 
             // The data lives in one SQLite file per month, named yyyy-MM.db. Only the month of the
             // begin date picks the file, and the end date never changes which file is opened.
-            string SQLiteFilename=BeginDate.ToString("yyyy-MM")+".db";;
+            string SQLiteFilename=BeginDate.ToString("yyyy-MM")+".db";
             
             Database SQLDatabase=new Database(DataSource.SQLite);  
             SQLDatabase.Open(m_setting.GetSaveDataDir(), SQLiteFilename);
@@ -334,14 +331,14 @@ namespace DrabeZo
             {
                 do
                 {
-                    long ID = (long)Reader.GetInt64(Reader.GetOrdinal("ID"));
-                    ListViewItem SubItem = new ListViewItem(String.Format("{0}", ID), -1);
-                    SubItem.UseItemStyleForSubItems = false;
+                    long ID = Reader.GetInt64(Reader.GetOrdinal("ID"));
+                    ListViewItem RowItem = new ListViewItem(String.Format("{0}", ID), -1);
+                    RowItem.UseItemStyleForSubItems = false;
 
-                    DateTime RecordTime = (DateTime)Reader.GetDateTime(Reader.GetOrdinal("RecordTime"));
-                    SubItem.SubItems.Add(RecordTime.ToString("yyyy-MM-dd"));
-                    RecordTime = (DateTime)Reader.GetDateTime(Reader.GetOrdinal("RecordTime"));
-                    SubItem.SubItems.Add(RecordTime.ToString("HH:mm:ss"));
+                    DateTime RecordTime = Reader.GetDateTime(Reader.GetOrdinal("RecordTime"));
+                    RowItem.SubItems.Add(RecordTime.ToString("yyyy-MM-dd"));
+                    RecordTime = Reader.GetDateTime(Reader.GetOrdinal("RecordTime"));
+                    RowItem.SubItems.Add(RecordTime.ToString("HH:mm:ss"));
                     
                     int RTCTimeErrorFlag = Reader.GetInt32(Reader.GetOrdinal("RTCTimeErrorFlag"));
                     int RTCTimeYear = Reader.GetInt32(Reader.GetOrdinal("RTCTimeYear"));
@@ -351,35 +348,35 @@ namespace DrabeZo
                     int RTCTimeMinute = Reader.GetInt32(Reader.GetOrdinal("RTCTimeMinute"));
                     int RTCTimeSecond = Reader.GetInt32(Reader.GetOrdinal("RTCTimeSecond"));
                     
-                    SubItem.SubItems.Add(String.Format("{0}", Reader.GetInt32(Reader.GetOrdinal("GateWayID"))));
-                    SubItem.SubItems.Add(String.Format("{0}", Reader.GetInt32(Reader.GetOrdinal("DetectorID"))));
-                    SubItem.SubItems.Add(String.Format("{0:F4}", Reader.GetDouble(Reader.GetOrdinal("AngleX"))));
-                    SubItem.SubItems.Add(String.Format("{0:F4}", Reader.GetDouble(Reader.GetOrdinal("AngleY"))));
-                    SubItem.SubItems.Add(String.Format("{0:F4}", Reader.GetDouble(Reader.GetOrdinal("Temperature"))));
-                    SubItem.SubItems.Add(String.Format("{0:F4}", Reader.GetDouble(Reader.GetOrdinal("BatteryVoltage"))));
+                    RowItem.SubItems.Add(String.Format("{0}", Reader.GetInt32(Reader.GetOrdinal("GateWayID"))));
+                    RowItem.SubItems.Add(String.Format("{0}", Reader.GetInt32(Reader.GetOrdinal("DetectorID"))));
+                    RowItem.SubItems.Add(String.Format("{0:F4}", Reader.GetDouble(Reader.GetOrdinal("AngleX"))));
+                    RowItem.SubItems.Add(String.Format("{0:F4}", Reader.GetDouble(Reader.GetOrdinal("AngleY"))));
+                    RowItem.SubItems.Add(String.Format("{0:F4}", Reader.GetDouble(Reader.GetOrdinal("Temperature"))));
+                    RowItem.SubItems.Add(String.Format("{0:F4}", Reader.GetDouble(Reader.GetOrdinal("BatteryVoltage"))));
                     // When the flag is 1, the clock is shown from its separate integer fields
                     // without padding. For example, hour 9, minute 5 and second 0 appear as
                     // "9:5:0". Otherwise the RTCTime column is read as a DateTime and formatted
                     // with a two-digit year.
                     if(RTCTimeErrorFlag==1)
                     {
-                        SubItem.SubItems.Add(String.Format("{0}-{1}-{2} {3}:{4}:{5}", RTCTimeYear, RTCTimeMonth, RTCTimeDay, RTCTimeHour, RTCTimeMinute, RTCTimeSecond));
+                        RowItem.SubItems.Add(String.Format("{0}-{1}-{2} {3}:{4}:{5}", RTCTimeYear, RTCTimeMonth, RTCTimeDay, RTCTimeHour, RTCTimeMinute, RTCTimeSecond));
                     }  
                     else
                     {
-                            DateTime RTCTime = (DateTime)Reader.GetDateTime(Reader.GetOrdinal("RTCTime"));
-                            SubItem.SubItems.Add(RTCTime.ToString("yy-MM-dd HH:mm:ss"));                        
+                            DateTime RTCTime = Reader.GetDateTime(Reader.GetOrdinal("RTCTime"));
+                            RowItem.SubItems.Add(RTCTime.ToString("yy-MM-dd HH:mm:ss"));                        
                     }  
-                    SubItem.SubItems.Add(String.Format("{0}", Reader.GetInt32(Reader.GetOrdinal("SampleInterval"))));                                            
-                    SubItem.SubItems.Add(Reader.GetString(Reader.GetOrdinal("Remark")));
+                    RowItem.SubItems.Add(String.Format("{0}", Reader.GetInt32(Reader.GetOrdinal("SampleInterval"))));                                            
+                    RowItem.SubItems.Add(Reader.GetString(Reader.GetOrdinal("Remark")));
 
                     // Inserting at 0 puts the last row read at the top. PushGridDataToList reads
                     // the grid in display order, so the caches are filled in reversed order as
                     // well.
                     if(chkReverseOrder.Checked)
-                        this.Grid1.Items.Insert(0,SubItem);
+                        this.Grid1.Items.Insert(0,RowItem);
                     else
-                        this.Grid1.Items.Add(SubItem);
+                        this.Grid1.Items.Add(RowItem);
      
                     RecordCountFromDB++;
                 }while (Reader.Read());
@@ -406,8 +403,7 @@ namespace DrabeZo
             btnSaveXls.Enabled = false;
             btnSaveXls.Text = m_SystemLanguage.m_RecordQueryDlgLanguage.m_BtnSaveAsExcel_Saving;
             
-            Color ElegantColor = Color.Black;
-            toolStripStatusLabel1.ForeColor = ElegantColor;
+            toolStripStatusLabel1.ForeColor = Color.Black;
             toolStripStatusLabel1.Text = m_SystemLanguage.m_RecordQueryDlgLanguage.m_TSStatusLabel_Text_Saving;
             toolStripProgressBar1.Value = 0;
             toolStripProgressBar1.Visible = true;
@@ -421,14 +417,12 @@ namespace DrabeZo
             // A nonzero error flag from the exporter means the save failed.
             if (Ex.GetErrorFlag() != 0)
             {
-                Color ErrorColor = Color.Red;
-                toolStripStatusLabel1.ForeColor = ErrorColor;
+                toolStripStatusLabel1.ForeColor = Color.Red;
                 toolStripStatusLabel1.Text = m_SystemLanguage.m_RecordQueryDlgLanguage.m_TSStatusLabel_Text_SaveError;
             }
             else
             {
-                Color ElegantColor2 = Color.Black;
-                toolStripStatusLabel1.ForeColor = ElegantColor2;
+                toolStripStatusLabel1.ForeColor = Color.Black;
                 toolStripStatusLabel1.Text = m_SystemLanguage.m_RecordQueryDlgLanguage.m_TSStatusLabel_Text_SaveSuccess;
             }
             
@@ -598,8 +592,7 @@ namespace DrabeZo
             // index means the chart is redrawn only when the index differs.
             if(this.m_GridSelectIndex!=e.ItemIndex)
             {
-                int SelectIndexTemp=e.ItemIndex;
-                this.m_GridSelectIndex=SelectIndexTemp;
+                this.m_GridSelectIndex=e.ItemIndex;
                 
                 MakeChart(this.m_GridSelectIndex);
             }

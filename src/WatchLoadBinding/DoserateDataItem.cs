@@ -1,6 +1,4 @@
 using System;
-using System.IO.Ports;
-using System.Windows.Forms;
 
 namespace WatchLoadBinding
 {
@@ -88,15 +86,13 @@ namespace WatchLoadBinding
             // Copies every reading field except m_Imagefullpath, m_Note and m_Remark, which keep
             // whatever they held before. Call Reset first when reusing an item if those should be
             // cleared. A null item throws on the first field access.
-            Boolean flag = true;
-
             this.m_DetectorType = item.m_DetectorType;
             this.m_DateTime = item.m_Time;
             this.m_RTCTime = item.m_RTCTime;
             this.m_IsRTCFormatError = item.m_IsRTCFormatError;
             // Integer mirror of the flag: 1 when the reading's RTC format error is true, otherwise
             // 0. Keep both fields in step.
-            this.m_IsRTCFormatError_Int = item.m_IsRTCFormatError == flag ? 1 : 0;
+            this.m_IsRTCFormatError_Int = item.m_IsRTCFormatError ? 1 : 0;
             this.m_RTCTimeYear = item.m_RTCTimeYear;
             this.m_RTCTimeMonth = item.m_RTCTimeMonth; 
             this.m_RTCTimeDay = item.m_RTCTimeDay;
