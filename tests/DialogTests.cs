@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
+using WatchLoadBinding;
 using Xunit;
 
 namespace DrabeZo.Tests
@@ -123,6 +124,21 @@ namespace DrabeZo.Tests
                 Assert.Equal("", grid.Items[0].SubItems[11].Text);
                 Assert.Equal("levelled again", grid.Items[1].SubItems[11].Text);
             }
+
+            // A month with no data file lists nothing, and the file the query made takes that month's readings.
+            using (RecordQueryDlg dlg = Query(setting, DateTime.Today))
+            {
+                Assert.Empty(((ListView)TestEnv.Get(dlg, "Grid1")).Items);
+                Assert.EndsWith("0", ((Label)TestEnv.Get(dlg, "Label_RecordCount")).Text);
+            }
+            Database month = new Database(DataSource.MR040RealData);
+            month.Open(dataDir, DateTime.Today.ToString("yyyy-MM") + ".db");
+            new DoserateData(month).AddItem(new DoserateDataItem());
+            using (SQLiteCommand command = new SQLiteCommand("SELECT COUNT(*) FROM RealData;", month.GetDB()))
+            {
+                Assert.Equal(1L, command.ExecuteScalar());
+            }
+            month.Close();
         }
 
         [Fact]

@@ -310,7 +310,7 @@ namespace DrabeZo
             // begin date picks the file, and the end date never changes which file is opened.
             string SQLiteFilename=BeginDate.ToString("yyyy-MM")+".db";
             
-            Database SQLDatabase=new Database(DataSource.SQLite);  
+            Database SQLDatabase=new Database(DataSource.MR040RealData);  
             SQLDatabase.Open(m_setting.GetSaveDataDir(), SQLiteFilename);
             m_DoserateData=new DoserateData(SQLDatabase);
             
@@ -649,7 +649,7 @@ namespace DrabeZo
                                 // This file name follows the same yyyy-MM.db rule as the query,
                                 // taken from the record's own month.
                                 string SQLiteFilename=RecordDateTimeTemp1.ToString("yyyy-MM")+".db";
-                                Database SQLDatabase=new Database(DataSource.SQLite);  
+                                Database SQLDatabase=new Database(DataSource.MR040RealData);  
                                 SQLDatabase.Open(m_setting.GetSaveDataDir(), SQLiteFilename);
                                 
                                 bool Res= new DoserateData(SQLDatabase).UpdateNote(
