@@ -911,9 +911,10 @@ namespace DrabeZo
                         m_InternetThread.Run();
                         SetConnectBtnEnable(false);
                         m_IsFirstDataReceive = true;
-                        // A successful reconnect ends the run and clears the counter.
+                        // A successful reconnect ends the run and clears the counter and the unexpected-stop flag.
                         m_ReconnectCount = 0;
                         m_IsReconnect = false;
+                        m_IsAutoDisConnect = false;
                     }
                     else
                     {
